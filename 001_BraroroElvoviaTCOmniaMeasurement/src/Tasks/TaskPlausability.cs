@@ -70,6 +70,8 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.Tasks
                 return;
             }
 
+            StartTimer(config.Timer);
+
             try
             {
                 Logger.Info($"Starting plausability task...");

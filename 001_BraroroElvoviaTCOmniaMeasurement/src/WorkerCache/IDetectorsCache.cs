@@ -24,8 +24,8 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.WorkerCache
         /// </summary>
         Dictionary<string, Asset[]> GetDetectors();
         Asset GetDetectorByExternalId(string externalId);
-        (string ip, Asset)[] GetDetectorUnits();
-        (string ip, Asset)[] GetDetectionUnits();
+        (string IpAddress, Asset DetectionUnit)[] GetDetectorUnits();
+        (string IpAddress, Asset DetectionUnit)[] GetDetectionUnits();
         Asset GetDetectorUnitById(int Id);
         Dictionary<string, Asset> LoadDetectionUnits();
         /// <summary>

@@ -1,0 +1,93 @@
+// Replaces the platform's sample model (not in the repo).
+using System;
+using System.Collections.Generic;
+
+namespace Braroro.Elvovia.TC.Libs.DataModels
+{
+    public enum SampleType
+    {
+        Flow,
+        Counter,
+        Occupancy,
+        Speed,
+        TrafficData,
+        TrafficFlowType,
+    }
+
+    public enum SampleUnitType
+    {
+        VehiclePerHour,
+    }
+
+    public enum DataSourceType
+    {
+        Human,
+        Machine,
+        Calculated,
+    }
+
+    /// <summary>
+    /// One measured value.
+    /// </summary>
+    public class Sample
+    {
+        public DateTime SampleTime { get; set; }
+
+        /// <summary>Length of the measuring period in seconds.</summary>
+        public int Period { get; set; }
+
+        public object Value { get; set; }
+
+        public int? Accuracy { get; set; }
+
+        public SampleTypeInfo Type { get; set; }
+
+        public DataSource Origin { get; set; }
+    }
+
+    /// <summary>
+    /// What a sample measures and in which unit; equal when both are.
+    /// </summary>
+    public class SampleTypeInfo : IEquatable<SampleTypeInfo>
+    {
+        public SampleTypeInfo()
+        {
+        }
+
+        public SampleTypeInfo(SampleType type, SampleUnitType unit)
+        {
+            Type = type;
+            Unit = unit;
+        }
+
+        public SampleType Type { get; set; }
+
+        public SampleUnitType Unit { get; set; }
+
+        public bool Equals(SampleTypeInfo other) => other != null && other.Type == Type && other.Unit == Unit;
+
+        public override bool Equals(object obj) => Equals(obj as SampleTypeInfo);
+
+        public override int GetHashCode() => HashCode.Combine(Type, Unit);
+    }
+
+    /// <summary>
+    /// Who produced a sample.
+    /// </summary>
+    public class DataSource
+    {
+        public DataSource()
+        {
+        }
+
+        public DataSource(DataSourceType type, string owner)
+        {
+            Type = type;
+            Owner = owner;
+        }
+
+        public DataSourceType Type { get; set; }
+
+        public string Owner { get; set; }
+    }
+}
