@@ -8,6 +8,10 @@ namespace Braroro.Elvovia.TC.Libs.DataModels
     {
         DetectionUnit,
         TrafficDetector,
+        Controller,
+        Detector,
+        SignalGroup,
+        Arc,
     }
 
     /// <summary>

@@ -12,6 +12,11 @@ namespace Braroro.Elvovia.TC.Libs.DataModels
     {
         TotalIntensity,
         VehicleSpeed,
+        Raw,
+        Status,
+        SignalGroup,
+        TrafficState,
+        Periodic,
     }
 
     /// <summary>

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 namespace Braroro.Elvovia.TC.Libs.DataModels
 {
+    /// <summary>What a sample measures; stored by number, so new values go last.</summary>
     public enum SampleType
     {
         Flow,
@@ -12,11 +13,52 @@ namespace Braroro.Elvovia.TC.Libs.DataModels
         Speed,
         TrafficData,
         TrafficFlowType,
+        Time,
+        Volume,
+        SpatialVolume,
+        TrafficFlow,
+        TravelTime,
+        SpeedKmH,
+        VehicleCount,
+        VehicleCountPerHundredMeter,
+        QueueInflux,
+        LaneFlow,
+        LaneCapacity,
+        Propagation,
+        PreviousQueue,
+        Evaluation,
+        VehicleNumber,
+        StorageSpace,
+        HeadOfQueueState,
+        QueueCalibration,
+        FlowRate,
+        VehicleId,
+        Phase,
+        Cycle,
+        GreenShare,
+        ArcTravelTime,
+        ArcDensity,
+        ArcFlow,
+        ArcSpeed,
     }
 
     public enum SampleUnitType
     {
         VehiclePerHour,
+        MetersPerSecond,
+        CarsPerHour,
+        CarsPerKilometer,
+        KiloMeterPerHour,
+        Count,
+        Seconds,
+        SpeedKmH,
+        VehicleCount,
+        VehicleCountPerHundredMeter,
+        None,
+        Meter,
+        Percent,
+        Vehicles,
+        Kmh,
     }
 
     public enum DataSourceType
@@ -24,6 +66,14 @@ namespace Braroro.Elvovia.TC.Libs.DataModels
         Human,
         Machine,
         Calculated,
+        Measured,
+        Omnia,
+        PtvShortTermOptimum,
+        PtvShortTermRealTimeForecast,
+        PtvShortTermBase,
+        Simulator,
+        BalanceOutputTime,
+        Measurement,
     }
 
     /// <summary>
