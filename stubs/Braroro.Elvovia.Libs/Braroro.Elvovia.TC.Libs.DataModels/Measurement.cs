@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Braroro.Elvovia.TC.Libs.Messaging;
 using Newtonsoft.Json;
@@ -33,6 +34,24 @@ namespace Braroro.Elvovia.TC.Libs.DataModels
         public bool IsClassified { get; set; }
 
         public List<Sample> Samples { get; set; } = new List<Sample>();
+
+        /// <summary>The value of the first sample of this type, converted; the default when there is none.</summary>
+        public T GetSampleValue<T>(SampleType type)
+        {
+            var value = Samples?.FirstOrDefault(s => s.Type?.Type == type)?.Value;
+            return value == null ? default : (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>The time of the first sample, else the measurement time.</summary>
+        public DateTime GetSampleTime() => Samples?.FirstOrDefault()?.SampleTime ?? MeasurementTime;
+
+        /// <summary>The "SimulationId" parameter of the first sample that has one.</summary>
+        public int? GetSimulationId()
+        {
+            var value = Samples?.SelectMany(s => s.Parameters ?? new List<Parameter>())
+                .FirstOrDefault(p => p.Key == ParameterNames.SimulationId)?.Value;
+            return value == null ? null : Convert.ToInt32(value, CultureInfo.InvariantCulture);
+        }
     }
 
     [JsonObject]

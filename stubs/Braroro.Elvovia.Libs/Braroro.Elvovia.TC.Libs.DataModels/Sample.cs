@@ -93,6 +93,51 @@ namespace Braroro.Elvovia.TC.Libs.DataModels
         public SampleTypeInfo Type { get; set; }
 
         public DataSource Origin { get; set; }
+
+        public List<Parameter> Parameters { get; set; }
+    }
+
+    /// <summary>
+    /// A named value attached to a sample.
+    /// </summary>
+    public class Parameter
+    {
+        public Parameter()
+        {
+        }
+
+        public Parameter(string key, object value)
+        {
+            Key = key;
+            Value = value;
+        }
+
+        public string Key { get; set; }
+
+        public object Value { get; set; }
+    }
+
+    /// <summary>Keys of sample parameters.</summary>
+    public static class ParameterNames
+    {
+        public const string StepIndex = "StepIndex";
+
+        public const string SimulationId = "SimulationId";
+    }
+
+    /// <summary>Sample parameters keyed by number.</summary>
+    public enum ParameterType
+    {
+        StepIndex,
+    }
+
+    public enum SimulationStatus
+    {
+        Started,
+        Running,
+        Completed,
+        Ready,
+        Error,
     }
 
     /// <summary>
