@@ -22,6 +22,9 @@ namespace Braroro.Elvovia.Libs.DependencyInjection
         /// <summary>The services registered so far.</summary>
         public IServiceCollection Services { get; private set; }
 
+        /// <summary>The web controllers the service serves.</summary>
+        public List<Type> HostControllers { get; } = new List<Type>();
+
         /// <summary>The loaded settings.</summary>
         public IConfiguration Configuration { get; private set; }
 
@@ -69,6 +72,16 @@ namespace Braroro.Elvovia.Libs.DependencyInjection
             else
             {
                 Services.TryAddEnumerable(ServiceDescriptor.Singleton<TService, TImpl>());
+            }
+        }
+
+        /// <summary>Serves the controller's routes on the service's web host.</summary>
+        public void RegisterHostController<TController>() where TController : class
+        {
+            if (!HostControllers.Contains(typeof(TController)))
+            {
+                HostControllers.Add(typeof(TController));
+                Services.AddTransient<TController>();
             }
         }
 

@@ -30,6 +30,7 @@ namespace Braroro.Elvovia.TC.Libs.Abstractions.Util
             private readonly object state;
             private readonly TimerOptions options;
             private Timer timer;
+            private DateTime nextTick;
             private bool disposed;
 
             public PeriodicTimer(Action<object> callback, object state, TimerOptions options)
@@ -48,6 +49,7 @@ namespace Braroro.Elvovia.TC.Libs.Abstractions.Util
                 lock (this)
                 {
                     timer ??= new Timer(Tick);
+                    nextTick = DateTime.UtcNow + options.GetDueTime(DateTime.UtcNow);
                     Schedule();
                 }
             }
@@ -56,7 +58,8 @@ namespace Braroro.Elvovia.TC.Libs.Abstractions.Util
             {
                 if (!disposed)
                 {
-                    timer.Change(options.GetDueTime(DateTime.UtcNow), Timeout.InfiniteTimeSpan);
+                    var due = nextTick - DateTime.UtcNow;
+                    timer.Change(due > TimeSpan.Zero ? due : TimeSpan.Zero, Timeout.InfiniteTimeSpan);
                 }
             }
 
@@ -73,6 +76,13 @@ namespace Braroro.Elvovia.TC.Libs.Abstractions.Util
 
                 lock (this)
                 {
+                    // The next tick keeps to the schedule; ticks missed while the callback ran are skipped.
+                    var now = DateTime.UtcNow;
+                    do
+                    {
+                        nextTick += options.Interval;
+                    }
+                    while (nextTick <= now);
                     Schedule();
                 }
             }
