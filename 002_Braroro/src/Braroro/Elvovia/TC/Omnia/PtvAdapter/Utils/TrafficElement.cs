@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Xml;
 
 namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
 {
@@ -26,9 +28,24 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
     internal struct TrafficElement
     {
         /// <summary>
-        /// Each property is get-only with no constructor shown, so every instance holds default
-        /// values: zero offsets, DateTime.MinValue and a null Accuracy.
+        /// Reads the element's strt, fsnd, startTime, endTime, accu and fore attributes; the times
+        /// are kept in UTC (a time without offset counts as local) and Period is the seconds from
+        /// startTime to endTime. strt, fsnd, startTime and endTime are required; a missing accu
+        /// gives a null Accuracy and a missing fore a zero Forecast.
         /// </summary>
+        public TrafficElement(XmlNode node)
+        {
+            const DateTimeStyles utc = DateTimeStyles.AssumeLocal | DateTimeStyles.AdjustToUniversal;
+            string Attribute(string name) => node.Attributes?[name]?.Value;
+            Strt = long.Parse(Attribute("strt"), CultureInfo.InvariantCulture);
+            Fsnd = long.Parse(Attribute("fsnd"), CultureInfo.InvariantCulture);
+            Start = DateTime.Parse(Attribute("startTime"), CultureInfo.InvariantCulture, utc);
+            End = DateTime.Parse(Attribute("endTime"), CultureInfo.InvariantCulture, utc);
+            Accuracy = Attribute("accu") is string accu ? (int)double.Parse(accu, CultureInfo.InvariantCulture) : null;
+            Period = (int)(End - Start).TotalSeconds;
+            Forecast = Attribute("fore") is string fore ? int.Parse(fore, CultureInfo.InvariantCulture) : 0;
+        }
+
         public long Strt { get; }
         public long Fsnd { get; }
         public DateTime Start { get; }
