@@ -26,6 +26,6 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Config
         /// <summary>
         /// Gives the start and end of the window in which sample times are accepted.
         /// </summary>
-        ValueTuple<DateTime, DateTime> ValidSampleTimes();
+        (DateTime start, DateTime end) ValidSampleTimes();
     }
 }

@@ -1,6 +1,7 @@
 namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Datex2
 {
     using System.Xml;
+    using Braroro.Elvovia.TC.Omnia.PtvAdapter.Events;
 
     internal class XmlDocumentLinearLocationExtensionBuilder : IXmlDocumentLinearLocationExtensionBuilder
     {

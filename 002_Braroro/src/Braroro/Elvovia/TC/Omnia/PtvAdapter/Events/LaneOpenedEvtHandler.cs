@@ -80,9 +80,9 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Events
                     // only after a successful push.
                     var newEvtId = Guid.NewGuid().ToString();
                     var newEvt = BuildNumberOfLaneReductionEvent(new[] { (creationTime1, null as DateTime?, evt.StreetReference.StreetId, evt.StreetReference.TailStreetNode, evt.NumberOfOperationalLanes, newEvtId) });
-                    // forcePublish is set so the new incident is published as soon as it is
+                    // publish is set so the new incident is published as soon as it is
                     // pushed.
-                    var pushResult = ptvClient.PushEvents(newEvt, forcePublish: true);
+                    var pushResult = ptvClient.PushEvents(newEvt, publish: true);
                     if (pushResult.Success)
                     {
                         createdEvtId = newEvtId;

@@ -121,7 +121,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Events
                 var newEvt = BuildSpeedReductionEvent(new[] { (creationTime1, null as DateTime?, evt.StreetReference.StreetId, evt.StreetReference.TailStreetNode, evt.MaxSpeed, newEvtId) });
                 // The push runs even when some deletes failed, so a stale incident may stay next
                 // to the new one; the errors list reports it.
-                var pushResult = ptvClient.PushEvents(newEvt, forcePublish: true);
+                var pushResult = ptvClient.PushEvents(newEvt, publish: true);
                 if (pushResult.Success)
                 {
                     createdEvtId = newEvtId;

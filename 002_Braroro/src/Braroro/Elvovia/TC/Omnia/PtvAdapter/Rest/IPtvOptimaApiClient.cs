@@ -125,7 +125,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Rest
         /// <returns>
         /// Forecast xml document with base or optimal scenario
         /// </returns>
-        XmlDocument GetShortTermForecasts(DateTime startTime, DateTime endTime, int? simulationId);
+        XmlDocument GetShortTermForecasts(DateTime startTime, DateTime endTime, int? simulationId = null);
 
         /// <summary>
         /// Gets the available kpis.

@@ -110,8 +110,8 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
             // Every sample is tagged as simulator data. Its parameters are replaced by StepIndex
             // plus SimulationId when one is present.
             measurementSender.Initialize(
-                validateSampleFunc: (sample) => DataModels.DataSourceType.Simulator,
-                updateSampleAction: (src, dest) =>
+                getSampleType: (sample) => DataModels.DataSourceType.Simulator,
+                afterMap: (src, dest) =>
                 {
                     dest.Parameters = new List<DataModels.Parameter>
                     {
@@ -120,7 +120,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
 
                     if (src.SimulationId != null)
                         dest.Parameters!.Add(new DataModels.Parameter("SimulationId", src.SimulationId.Value.ToString()));
-                });
+                }, recoveryQueue: null);
 
             base.StartTimer(config.Timer);
             eventCarrier.DataInbound += OnDataInbound;

@@ -204,7 +204,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                         SampleTime = sampleTime,
                         Period = element.Period,
                         Forecast = element.Forecast,
-                        QmicArcId = long.Parse(arc.ExternalId),
+                        DaltavanArcId = long.Parse(arc.ExternalId),
                         SimulationId = simulationId
                     }));
 

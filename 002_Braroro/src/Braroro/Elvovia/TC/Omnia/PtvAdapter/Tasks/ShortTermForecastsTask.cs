@@ -21,6 +21,7 @@ using Braroro.Elvovia.TC.Omnia.PtvAdapter.KpiSimulation.Models;
 using Braroro.Elvovia.TC.Omnia.PtvAdapter.Rest;
 using Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils;
 using Braroro.Elvovia.TC.Omnia.PtvArcMapping;
+using ITimer = Braroro.Elvovia.TC.Libs.Abstractions.Util.ITimer;
 
 namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
 {
@@ -171,7 +172,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                     }
 
                     //копию мутируем, чтобы не влиять на samplesToDump.
-                    var samplesCopy = samples.Where(s => s.Type != 6).Select(s => new ShortTermForecastSample
+                    var samplesCopy = samples.Where(s => (int)s.Type != 6).Select(s => new ShortTermForecastSample
                     {
                         StepIndex = s.StepIndex,
                         Type = s.Type,
@@ -183,7 +184,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                         SampleTime = s.SampleTime,
                         Period = s.Period,
                         Forecast = s.Forecast,
-                        QmicArcId = s.QmicArcId,
+                        DaltavanArcId = s.DaltavanArcId,
                         SimulationId = s.SimulationId
                     }).ToList();
 

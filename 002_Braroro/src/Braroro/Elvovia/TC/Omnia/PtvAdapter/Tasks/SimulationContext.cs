@@ -4,8 +4,6 @@ using System.Linq;
 using Braroro.Elvovia.TC.Libs.Abstractions.Configuration;
 using Braroro.Elvovia.TC.Libs.Abstractions.Logging;
 using Braroro.Elvovia.TC.Omnia.PtvAdapter.Config;
-using Braroro.Elvovia.TC.Omnia.PtvAdapter.Messages;
-using Braroro.Elvovia.TC.Omnia.PtvAdapter.Services;
 
 namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
 {

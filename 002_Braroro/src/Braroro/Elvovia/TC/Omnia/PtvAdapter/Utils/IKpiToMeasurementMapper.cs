@@ -11,6 +11,6 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
     /// </summary>
     internal interface IKpiToMeasurementMapper
     {
-        (string externalAssetId, double value, string sampleType, int period) Map(KpiResult kpi);
+        (string KpiId, double Value, string MeasurementName, int SimulationId) Map(KpiResult kpi);
     }
 }
