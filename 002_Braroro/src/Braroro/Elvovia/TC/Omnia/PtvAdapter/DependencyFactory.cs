@@ -167,8 +167,6 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter
             this.RegisterType<IMeasurementSender<HarmonizedSample>, MeasurementSender<HarmonizedSample>>();
             this.RegisterType<IMeasurementSender<ShortTermForecastSample>, MeasurementSender<ShortTermForecastSample>>();
             this.RegisterType<IMeasurementSender<MidTermForecastSample>, MeasurementSender<MidTermForecastSample>>();
-            this.RegisterType<IDatex2Manager, Datex2Manager>();
-            this.RegisterType<IDatex2Translator, Datex2Translator>();
             this.RegisterType<IKpiToMeasurementMapper, KpiToMeasurementMapper>();
             this.RegisterType<IResponseLogger, ResponseLogger>();
             // The API client, the converter and the KPI carrier are singletons. Any state they
