@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
@@ -90,7 +91,9 @@ namespace Braroro.Elvovia.Libs.DataPersistence.SQLite
 
         internal SQLiteTable<TEntity> Open(IConfiguration configuration)
         {
-            connectionString = new SqliteConnectionStringBuilder { DataSource = configuration["SQLite:File"] ?? "adapter.db" }.ToString();
+            var file = Path.GetFullPath(configuration["SQLite:File"] ?? "adapter.db");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            connectionString = new SqliteConnectionStringBuilder { DataSource = file }.ToString();
             var definitions = columns.Select(c => $"\"{c.Name}\" {SqlType(c.PropertyType)}");
             Execute($"CREATE TABLE IF NOT EXISTS \"{Table}\" ({string.Join(", ", definitions)}, PRIMARY KEY ({string.Join(", ", keys.Select(k => $"\"{k.Name}\""))}))");
             return this;

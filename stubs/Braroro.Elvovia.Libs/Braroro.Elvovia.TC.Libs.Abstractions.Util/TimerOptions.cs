@@ -13,6 +13,9 @@ namespace Braroro.Elvovia.TC.Libs.Abstractions.Util
 
         public TimeSpan OffSet { get; set; }
 
+        /// <summary>Also ticks once right at start.</summary>
+        public bool RunAtStart { get; set; }
+
         /// <summary>The interval in milliseconds.</summary>
         public double GetInterval() => Interval.TotalMilliseconds;
 
@@ -22,6 +25,11 @@ namespace Braroro.Elvovia.TC.Libs.Abstractions.Util
         /// <summary>Time from <paramref name="now"/> to the next tick.</summary>
         public TimeSpan GetDueTime(DateTime now)
         {
+            if (RunAtStart)
+            {
+                return TimeSpan.Zero;
+            }
+
             var sinceMidnight = now.TimeOfDay.Ticks - OffSet.Ticks;
             var next = (sinceMidnight / Interval.Ticks + 1) * Interval.Ticks;
             if (sinceMidnight < 0)
