@@ -33,7 +33,10 @@ namespace PtvOptimaStandIn
         public const string DefaultData = "data";
 
         /// <summary>Builds and runs the web host until it is stopped.</summary>
-        public static void Main(string[] args)
+        public static void Main(string[] args) => Create(args).Run();
+
+        /// <summary>Builds the web host (port 0 takes a free one).</summary>
+        public static WebApplication Create(string[] args)
         {
             WebApplicationBuilder builder = WebApplication.CreateBuilder(args);
             int port = builder.Configuration.GetValue("StandIn:Port", DefaultPort);
@@ -59,7 +62,7 @@ namespace PtvOptimaStandIn
             var handler = new StandInHandler(data, logger);
             logger.LogInformation("Data folder: {Data}", data);
             app.Run(context => handler.HandleAsync(context));
-            app.Run();
+            return app;
         }
     }
 
@@ -180,7 +183,7 @@ namespace PtvOptimaStandIn
         /// <summary>
         /// Answers from <c>responses/&lt;METHOD&gt;/&lt;path&gt;</c>: status 200 (or the number in the sibling file
         /// <c>&lt;path&gt;.status</c>) with the file's content. A ".status" file alone answers its status with no body.
-        /// Neither file: 404. A path that leaves the responses folder: 400.
+        /// Neither file: 404. A path that leaves the responses folder: 400. A path that is a folder: its "index" file.
         /// </summary>
         private async Task AnswerAsync(HttpContext context)
         {
@@ -236,7 +239,8 @@ namespace PtvOptimaStandIn
                 }
                 file = Path.Combine(file, part);
             }
-            file = Path.GetFullPath(file);
+            // A path that is also a folder (".../group" beside ".../group/5") is answered by the folder's "index" file.
+            file = Path.GetFullPath(Directory.Exists(file) ? Path.Combine(file, "index") : file);
             return file.StartsWith(this.responsesFolder + Path.DirectorySeparatorChar, StringComparison.Ordinal) ? file : null;
         }
 
