@@ -299,6 +299,7 @@ namespace Program.Tests.MeasurementExtension
             finally
             {
                 Environment.CurrentDirectory = previous;
+                Directory.Delete(folder, true);
             }
         }
     }
