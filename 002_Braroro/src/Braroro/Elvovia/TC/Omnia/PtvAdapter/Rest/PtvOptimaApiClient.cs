@@ -79,9 +79,8 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Rest
             // here.
             var count = (logicalModel.payloadPublication as TelroNia.SituationPublication).situation.SelectMany(s => s.situationRecord).Count();
             // The body is serialized as UTF-8 without a BOM, matching the UTF8NoBOM encoding that
-            // the string overload uses. The publish argument of this method is not forwarded; true
-            // is always sent.
-            var response = PushEvents(xmlSerializerLogicalModel.Serialize(logicalModel, new UTF8Encoding(false)), true);
+            // the string overload uses. The publish argument is handed on.
+            var response = PushEvents(xmlSerializerLogicalModel.Serialize(logicalModel, new UTF8Encoding(false)), publish);
             // This reads response.Content without a null check, so it throws when SendRequest
             // returned null after an exception.
             var content = response.Content.ReadAsString();
