@@ -53,7 +53,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Config
             //La hora en que se hace el request dedebe de ser igual o menor al intervalEnd
             var intervalWhenRequestMade = intervalEnd.SubtractMinutes(1);
 
-            return (requestTime, intervalEnd, intervalStart, intervalWhenRequestMade);
+            return (requestTime, intervalStart, intervalEnd, intervalWhenRequestMade);
         }
     }
 }

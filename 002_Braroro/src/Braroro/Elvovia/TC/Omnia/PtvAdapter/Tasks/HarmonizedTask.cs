@@ -67,7 +67,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
         {
             // The interval is derived from configuration each tick; null bounds are logged as
             // "none" and passed on unchanged.
-            var (requestStart, referenceTime, intervalStart, intervalEnd) = config.GetRequestInterval();
+            var (requestStart, intervalStart, intervalEnd, referenceTime) = config.GetRequestInterval();
 
             Logger.Info("Requesting Harmonized " +
                 $"start={intervalStart?.ToStringLocal() ?? "none"}" +
