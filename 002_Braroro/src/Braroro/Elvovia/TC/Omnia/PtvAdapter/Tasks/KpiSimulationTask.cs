@@ -211,7 +211,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                     performingSimulation = true;
                 }
 
-                var simulationContext = new SimulationContext();
+                var simulationContext = new SimulationContext { SimulationGroupDescription = e.KpiSimulationRequest.SimulationGroupDescription };
 
                 // Create and export new microsim that was received
                 foreach (int strategyId in e.KpiSimulationRequest.Simulations
