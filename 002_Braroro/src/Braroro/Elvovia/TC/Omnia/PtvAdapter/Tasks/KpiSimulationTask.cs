@@ -327,8 +327,9 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
 
                                         try
                                         {
-                                            situations.AddRange(xmlSerializer.Deserialize<TelroNia.D2LogicalModel>(content).GetSituations());
-                                            situationLocationMapper.SetSituationLocationToExternalArcs(situations);
+                                            var providerSituations = xmlSerializer.Deserialize<TelroNia.D2LogicalModel>(content).GetSituations();
+                                            situations.AddRange(providerSituations);
+                                            situationLocationMapper.SetSituationLocationToExternalArcs(providerSituations);
                                         }
                                         catch (Exception)
                                         {
