@@ -109,6 +109,7 @@ namespace Program.Tests.PtvAdapter
                 File.Copy(statusMap, adapter.Configuration["StatusMap:File"]);
             }
 
+            BeforeStart?.Invoke(adapter);
             adapter.Start();
             return this;
         }
@@ -137,5 +138,8 @@ namespace Program.Tests.PtvAdapter
             {
             }
         }
+
+        /// <summary>Runs on the adapter's host just before it starts, e.g. to seed its database folder.</summary>
+        public Action<ServiceHost> BeforeStart { get; set; }
     }
 }
