@@ -74,6 +74,20 @@ namespace Program.Tests.PtvAdapter
             return Read();
         }
 
+        /// <summary>Gives the stand-in the sample responses shipped in stubs/PtvOptimaStandIn/data/responses.</summary>
+        public AdapterHost WithShippedResponses()
+        {
+            var shipped = Path.Combine(AdapterFolder(), "../stubs/PtvOptimaStandIn/data/responses");
+            foreach (var file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+            {
+                var target = Path.Combine(StandInData, "responses", Path.GetRelativePath(shipped, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target, true);
+            }
+
+            return this;
+        }
+
         /// <summary>Starts the adapter with its settings, the given ones over them.</summary>
         public AdapterHost Start(params (string Key, string Value)[] settings)
         {
@@ -109,6 +123,7 @@ namespace Program.Tests.PtvAdapter
                 File.Copy(statusMap, adapter.Configuration["StatusMap:File"]);
             }
 
+            BeforeStart?.Invoke(adapter);
             adapter.Start();
             return this;
         }
@@ -137,5 +152,8 @@ namespace Program.Tests.PtvAdapter
             {
             }
         }
+
+        /// <summary>Runs on the adapter's host just before it starts, e.g. to seed its database folder.</summary>
+        public Action<ServiceHost> BeforeStart { get; set; }
     }
 }

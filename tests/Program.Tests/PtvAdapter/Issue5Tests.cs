@@ -21,19 +21,7 @@ namespace Program.Tests.PtvAdapter
         private static readonly string[] HarmonizedSamples = { "ARC-31 Speed 13.46", "ARC-31 Volume 720.0", "ARC-31 SpatialVolume 18.5" };
 
         /// <summary>A stand-in with the shipped responses; the adapter is started by the test.</summary>
-        private static AdapterHost Host()
-        {
-            var host = new AdapterHost();
-            var shipped = Path.Combine(AdapterHost.AdapterFolder(), "../stubs/PtvOptimaStandIn/data/responses");
-            foreach (var file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
-            {
-                var target = Path.Combine(host.StandInData, "responses", Path.GetRelativePath(shipped, file));
-                Directory.CreateDirectory(Path.GetDirectoryName(target));
-                File.Copy(file, target, true);
-            }
-
-            return host;
-        }
+        private static AdapterHost Host() => new AdapterHost().WithShippedResponses();
 
         /// <summary>Starts the task at once, its log files in the stand-in's temporary folder.</summary>
         private static AdapterHost Start(AdapterHost host, string task, params (string, string)[] settings)

@@ -211,7 +211,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                     performingSimulation = true;
                 }
 
-                var simulationContext = new SimulationContext();
+                var simulationContext = new SimulationContext { SimulationGroupDescription = e.KpiSimulationRequest.SimulationGroupDescription };
 
                 // Create and export new microsim that was received
                 foreach (int strategyId in e.KpiSimulationRequest.Simulations
@@ -327,8 +327,9 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
 
                                         try
                                         {
-                                            situations.AddRange(xmlSerializer.Deserialize<TelroNia.D2LogicalModel>(content).GetSituations());
-                                            situationLocationMapper.SetSituationLocationToExternalArcs(situations);
+                                            var providerSituations = xmlSerializer.Deserialize<TelroNia.D2LogicalModel>(content).GetSituations();
+                                            situations.AddRange(providerSituations);
+                                            situationLocationMapper.SetSituationLocationToExternalArcs(providerSituations);
                                         }
                                         catch (Exception)
                                         {
