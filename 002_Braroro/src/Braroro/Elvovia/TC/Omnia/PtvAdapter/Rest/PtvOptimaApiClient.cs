@@ -64,7 +64,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Rest
 
         public bool PushPlateTags(string csv)
         {
-            return false;
+            return SendRequest(config.EndPoints.PushPlateTags, csv, contentType: RestContentType.Text_CSV).IsValid();
         }
 
         public IRestResponse PushEvents(string xml, bool publish)
