@@ -44,12 +44,12 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
         {
             // The path is relative, so files land under the process working directory; Save
             // overwrites the previous file for the same controller.
-            if (!Directory.Exists(@".\Xml"))
+            if (!Directory.Exists("Xml"))
             {
-                Directory.CreateDirectory(@".\Xml");
+                Directory.CreateDirectory("Xml");
             }
 
-            xmlDocument.Save($@".\Xml\Controller_{controllerId}.xml");
+            xmlDocument.Save($"Xml/Controller_{controllerId}.xml");
         }
     }
 }
