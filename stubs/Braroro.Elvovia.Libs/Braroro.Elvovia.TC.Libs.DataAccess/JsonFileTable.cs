@@ -42,7 +42,9 @@ namespace Braroro.Elvovia.TC.Libs.DataAccess
             {
                 var result = change(rows);
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
-                File.WriteAllText(path, JsonConvert.SerializeObject(rows, Formatting.Indented, Serializer.Settings));
+                // Written beside the table and moved over it, so a reader never sees a half-written file.
+                File.WriteAllText(path + ".tmp", JsonConvert.SerializeObject(rows, Formatting.Indented, Serializer.Settings));
+                File.Move(path + ".tmp", path, true);
                 return result;
             }
         }

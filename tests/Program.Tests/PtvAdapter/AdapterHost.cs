@@ -8,6 +8,7 @@ using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.Configuration;
+using Newtonsoft.Json.Linq;
 using Adapter = Braroro.Elvovia.TC.Omnia.PtvAdapter;
 
 namespace Program.Tests.PtvAdapter
@@ -86,6 +87,15 @@ namespace Program.Tests.PtvAdapter
             }
 
             return this;
+        }
+
+        /// <summary>The rows of the database stand-in's tables in a folder of it whose files match the pattern.</summary>
+        public List<JToken> Rows(string folder, string pattern)
+        {
+            var directory = Path.Combine(Adapter.Configuration["Database:Folder"], folder);
+            return Directory.Exists(directory)
+                ? Directory.GetFiles(directory, pattern).SelectMany(f => JArray.Parse(File.ReadAllText(f))).ToList()
+                : new List<JToken>();
         }
 
         /// <summary>Starts the adapter with its settings, the given ones over them.</summary>

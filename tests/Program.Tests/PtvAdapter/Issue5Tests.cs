@@ -35,19 +35,6 @@ namespace Program.Tests.PtvAdapter
         private static string[] Samples(JObject message)
             => message["Message"]["Items"].SelectMany(m => m["Samples"].Select(s => $"{m["AssociatedAsset"]} {s["Type"]["Type"]} {s["Value"].ToString(Newtonsoft.Json.Formatting.None)}")).ToArray();
 
-        /// <summary>The rows of the database stand-in's tables that match, none while a file is being written.</summary>
-        private static List<JToken> Rows(AdapterHost host, string folder, string pattern)
-        {
-            try
-            {
-                return Directory.GetFiles(Path.Combine(host.Adapter.Configuration["Database:Folder"], folder), pattern).SelectMany(f => JArray.Parse(File.ReadAllText(f))).ToList();
-            }
-            catch (Exception e) when (e is IOException || e is JsonException)
-            {
-                return new List<JToken>();
-            }
-        }
-
         [Fact]
         public void LoginTaskPostsTheCredentialsAndLaterRequestsCarryTheSession()
         {
@@ -95,9 +82,9 @@ namespace Program.Tests.PtvAdapter
             var samples = new[] { "ARC-31 SpeedKmH 36.0", "ARC-31 VehicleCount 450.0", "ARC-31 LaneCapacity 1800.0", "ARC-31 FlowRate 0.25", "ARC-31 TravelTime 25.0" };
             Assert.Equal(samples, Samples(Assert.Single(host.Adapter.Sent("omnia.ptvadapter.shortterm.assigned"))));
             Assert.Equal(samples, Samples(Assert.Single(host.Adapter.Sent("omnia.ptvadapter.shortterm"))));
-            Assert.True(ServiceHost.Wait(() => Rows(host, "Mistic", "DAY_*_D_SIM_ARC_15.json").Count == 2));
-            Assert.All(Rows(host, "Mistic", "*.json"), r => Assert.Equal("31 42 36 25", $"{r["Id_Arc"]} {r["Id_Simulation"]} {(double)r["Speed"]} {(double)r["Travel_Time"]}"));
-            Assert.True(ServiceHost.Wait(() => Rows(host, ".", "Kpi.Simulation.json").Any(r => (int)r["ExternalId"] == 42 && (string)r["Status"] == "Completed")));
+            Assert.True(ServiceHost.Wait(() => host.Rows("Mistic", "DAY_*_D_SIM_ARC_15.json").Count == 2));
+            Assert.All(host.Rows("Mistic", "*.json"), r => Assert.Equal("31 42 36 25", $"{r["Id_Arc"]} {r["Id_Simulation"]} {(double)r["Speed"]} {(double)r["Travel_Time"]}"));
+            Assert.True(ServiceHost.Wait(() => host.Rows(".", "Kpi.Simulation.json").Any(r => (int)r["ExternalId"] == 42 && (string)r["Status"] == "Completed")));
         }
 
         [Fact]
@@ -107,8 +94,8 @@ namespace Program.Tests.PtvAdapter
             host.Start(("ShortTermForecastsTask:Enabled", "true"), ("ShortTermForecastsTask:Timer:Interval", "1.00:00:00"),
                 ("ShortTermForecastsTask:TimerWriteKpi:RunAtStart", "true"), ("ShortTermForecastsTask:MillisecondsToWaitToAskKPI", "0"));
 
-            Assert.True(ServiceHost.Wait(() => Rows(host, ".", "Kpi.KpiMeasurement.json").Count == 2));
-            Assert.Equal(new[] { "42 7 12.5", "42 8 30" }, Rows(host, ".", "Kpi.KpiMeasurement.json").Select(r => $"{r["SimulationId"]} {r["ExternalId"]} {((double)r["Value"]).ToString(CultureInfo.InvariantCulture)}"));
+            Assert.True(ServiceHost.Wait(() => host.Rows(".", "Kpi.KpiMeasurement.json").Count == 2));
+            Assert.Equal(new[] { "42 7 12.5", "42 8 30" }, host.Rows(".", "Kpi.KpiMeasurement.json").Select(r => $"{r["SimulationId"]} {r["ExternalId"]} {((double)r["Value"]).ToString(CultureInfo.InvariantCulture)}"));
             Assert.Contains("\"onlyBase\":true", Assert.Single(host.Received("POST", "kpi/results/provider/2")));
         }
 

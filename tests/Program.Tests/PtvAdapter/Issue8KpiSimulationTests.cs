@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -57,23 +58,10 @@ namespace Program.Tests.PtvAdapter
         }
 
         /// <summary>The rows of a database table once <paramref name="until"/> holds for them (or the timeout ends).</summary>
-        public static JArray Table(this AdapterHost host, string table, Func<JArray, bool> until)
+        public static List<JToken> Table(this AdapterHost host, string table, Func<List<JToken>, bool> until)
         {
-            var file = Path.Combine(host.Adapter.Configuration["Database:Folder"], table + ".json");
-            JArray Read()
-            {
-                try
-                {
-                    return File.Exists(file) ? JArray.Parse(File.ReadAllText(file)) : new JArray();
-                }
-                catch (Exception e) when (e is IOException || e is JsonException)
-                {
-                    return new JArray();
-                }
-            }
-
-            ServiceHost.Wait(() => until(Read()));
-            return Read();
+            ServiceHost.Wait(() => until(host.Rows(".", table + ".json")));
+            return host.Rows(".", table + ".json");
         }
 
         public static object Request(params object[] simulations) => new { SimulationGroupDescription = "Evening peak", Simulations = simulations };
