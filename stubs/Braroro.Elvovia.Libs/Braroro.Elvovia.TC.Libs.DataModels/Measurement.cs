@@ -35,11 +35,11 @@ namespace Braroro.Elvovia.TC.Libs.DataModels
 
         public List<Sample> Samples { get; set; } = new List<Sample>();
 
-        /// <summary>The value of the first sample of this type, converted; the default when there is none.</summary>
+        /// <summary>The value of the first sample of this type, converted (also to a nullable type); the default when there is none.</summary>
         public T GetSampleValue<T>(SampleType type)
         {
             var value = Samples?.FirstOrDefault(s => s.Type?.Type == type)?.Value;
-            return value == null ? default : (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
+            return value == null ? default : (T)Convert.ChangeType(value, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T), CultureInfo.InvariantCulture);
         }
 
         /// <summary>The time of the first sample, else the measurement time.</summary>

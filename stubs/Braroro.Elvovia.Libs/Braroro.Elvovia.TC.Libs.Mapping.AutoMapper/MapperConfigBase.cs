@@ -30,10 +30,10 @@ namespace Braroro.Elvovia.TC.Libs.Mapping.AutoMapper
                 .ForMember(d => d.Id_Arc, o => o.Ignore())
                 .ForMember(d => d.Id_Simulation, o => o.MapFrom(s => s.GetSimulationId()))
                 .ForMember(d => d.Measure_Time, o => o.MapFrom(s => s.MeasurementTime))
-                .ForMember(d => d.Speed, o => o.MapFrom(s => Value(s, SampleType.SpeedKmH)))
-                .ForMember(d => d.Flow, o => o.MapFrom(s => Value(s, SampleType.VehicleCount)))
-                .ForMember(d => d.Density, o => o.MapFrom(s => Value(s, SampleType.VehicleCountPerHundredMeter)))
-                .ForMember(d => d.Travel_Time, o => o.MapFrom(s => Value(s, SampleType.TravelTime)));
+                .ForMember(d => d.Speed, o => o.MapFrom(s => s.GetSampleValue<double?>(SampleType.SpeedKmH)))
+                .ForMember(d => d.Flow, o => o.MapFrom(s => s.GetSampleValue<double?>(SampleType.VehicleCount)))
+                .ForMember(d => d.Density, o => o.MapFrom(s => s.GetSampleValue<double?>(SampleType.VehicleCountPerHundredMeter)))
+                .ForMember(d => d.Travel_Time, o => o.MapFrom(s => s.GetSampleValue<double?>(SampleType.TravelTime)));
             CreateMap<MeasurementSimulatedPredictedBulkDto, DataRow>().ConvertUsing((source, row) =>
             {
                 foreach (var property in typeof(MeasurementSimulatedPredictedBulkDto).GetProperties())
@@ -43,12 +43,6 @@ namespace Braroro.Elvovia.TC.Libs.Mapping.AutoMapper
 
                 return row;
             });
-        }
-
-        private static double? Value(Measurement measurement, SampleType type)
-        {
-            var value = measurement.Samples?.FirstOrDefault(s => s.Type?.Type == type)?.Value;
-            return value == null ? null : Convert.ToDouble(value);
         }
     }
 
