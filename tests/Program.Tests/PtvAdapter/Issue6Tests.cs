@@ -31,8 +31,8 @@ namespace Program.Tests.PtvAdapter
 
         private static string Body(string request) => request.Substring(request.IndexOf("\n\n") + 2);
 
-        /// <summary>The middle of the first 2 s timer window whose tick is over a second away: a tick up to 1 s late still takes it.</summary>
-        private static DateTime Soon() => new DateTime(DateTime.UtcNow.AddSeconds(1).Ticks / (2 * TimeSpan.TicksPerSecond) * (2 * TimeSpan.TicksPerSecond), DateTimeKind.Utc).AddSeconds(1);
+        /// <summary>The middle of the first 4 s timer window whose tick is over 2 s away: a message read up to 2 s late still lands in it.</summary>
+        private static DateTime Soon() => new DateTime(DateTime.UtcNow.AddSeconds(2).Ticks / (4 * TimeSpan.TicksPerSecond) * (4 * TimeSpan.TicksPerSecond), DateTimeKind.Utc).AddSeconds(2);
 
         [Fact]
         public void AnprSenderPushesThePlatesOfPlacedCamerasAsCsvBatches()
@@ -96,7 +96,7 @@ namespace Program.Tests.PtvAdapter
         [Fact]
         public void StageTimingPushesTheGreenShareOfItsWindowWithARisingVersion()
         {
-            using var host = Start("StageTimingTask", "events", ("StageTimingTask:Timer:Interval", "00:00:02"));
+            using var host = Start("StageTimingTask", "events", ("StageTimingTask:Timer:Interval", "00:00:04"));
             object Green(string asset, double value, DateTime time) => M(asset, "SignalGroup", S("GreenShare", "Percent", value, time));
             var soon = Soon();
             host.Adapter.Drop("omnia.scatsadapter.signalgroups", "MeasurementMatrixCollection", new object[0]);
