@@ -9,7 +9,7 @@ using Xunit;
 namespace Program.Tests.PtvAdapter
 {
     /// <summary>DATEX II situation publications as PTV and the OMNIA sources serve them.</summary>
-    internal static class Issue7Situations
+    internal static class DatexSituations
     {
         /// <summary>Where PTV keeps a record: street 1234 from node 55.</summary>
         public const string OnStreet1234 = "NonOrderedLocationGroupByList\"><locationContainedInGroup xsi:type=\"Linear\"><linearExtension><linearLocationTDE>"
@@ -34,7 +34,7 @@ namespace Program.Tests.PtvAdapter
                 + string.Concat(situations) + "</payloadPublication></d2LogicalModel>";
     }
 
-    public class Issue7TrafficEventsTaskTests
+    public class TrafficEventsTaskTests
     {
         /// <summary>
         /// OMNIA has LANES in a newer version, the new ones and OPEN (no lane restricted, so left out); the additional
@@ -48,12 +48,12 @@ namespace Program.Tests.PtvAdapter
         {
             using var host = new AdapterHost();
             var lanesRestricted = "<numberOfLanesRestricted>1</numberOfLanesRestricted>";
-            host.Respond("GET", "situations", Issue7Situations.Ptv);
-            host.Respond("GET", "omnia/events", Issue7Situations.Model(Enumerable.Range(0, newOnes)
-                .Select(i => Issue7Situations.Situation("NEW-" + i, "09:00", lanesRestricted, Issue7Situations.OnRoad("15678")))
-                .Append(Issue7Situations.Situation("LANES", "09:00", lanesRestricted, Issue7Situations.OnRoad("11234")))
-                .Append(Issue7Situations.Situation("OPEN", "09:00", "<numberOfLanesRestricted>0</numberOfLanesRestricted>", Issue7Situations.OnRoad("11234"))).ToArray()));
-            host.Respond("POST", "additional/situations", Issue7Situations.Model(Issue7Situations.Situation("EXTRA", "09:00", "", Issue7Situations.OnRoad("21234"))));
+            host.Respond("GET", "situations", DatexSituations.Ptv);
+            host.Respond("GET", "omnia/events", DatexSituations.Model(Enumerable.Range(0, newOnes)
+                .Select(i => DatexSituations.Situation("NEW-" + i, "09:00", lanesRestricted, DatexSituations.OnRoad("15678")))
+                .Append(DatexSituations.Situation("LANES", "09:00", lanesRestricted, DatexSituations.OnRoad("11234")))
+                .Append(DatexSituations.Situation("OPEN", "09:00", "<numberOfLanesRestricted>0</numberOfLanesRestricted>", DatexSituations.OnRoad("11234"))).ToArray()));
+            host.Respond("POST", "additional/situations", DatexSituations.Model(DatexSituations.Situation("EXTRA", "09:00", "", DatexSituations.OnRoad("21234"))));
             host.Respond("POST", "events/delete", "");
             host.Start(("TrafficEventsTask:Enabled", "true"), ("TrafficEventsTask:Timer:RunAtStart", "true"),
                 ("TrafficEventsTask:ForceDeleteAll", forceDeleteAll.ToString()),
@@ -73,16 +73,16 @@ namespace Program.Tests.PtvAdapter
         }
     }
 
-    public class Issue7EventsRouteTests : IClassFixture<AdapterHost>
+    public class EventsRouteTests : IClassFixture<AdapterHost>
     {
         private readonly AdapterHost host;
 
-        public Issue7EventsRouteTests(AdapterHost host)
+        public EventsRouteTests(AdapterHost host)
         {
             this.host = host;
             if (host.Adapter == null)
             {
-                host.Respond("GET", "situations", Issue7Situations.Ptv);
+                host.Respond("GET", "situations", DatexSituations.Ptv);
                 host.Respond("POST", "events/delete", "");
                 host.Respond("POST", "events/index", "OK: wrote 1/1");
                 host.Start();

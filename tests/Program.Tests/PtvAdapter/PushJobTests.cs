@@ -10,7 +10,7 @@ using Xunit;
 namespace Program.Tests.PtvAdapter
 {
     /// <summary>The jobs that take broker messages and push them to PTV Optima: AnprSender, DynamicInterStage, StageTiming, TrafficState.</summary>
-    public class Issue6Tests
+    public class PushJobTests
     {
         private static readonly DateTime T0 = new DateTime(2026, 1, 1, 10, 0, 0, DateTimeKind.Utc);
 

@@ -16,7 +16,7 @@ namespace Program.Tests.PtvAdapter
     /// The jobs that read PTV Optima and publish (Login, Harmonized, MidTermForecasts, ShortTermForecasts), against the
     /// stand-in answering with the response files shipped in stubs/PtvOptimaStandIn/data/responses.
     /// </summary>
-    public class Issue5Tests
+    public class PullJobTests
     {
         private static readonly string[] HarmonizedSamples = { "ARC-31 Speed 13.46", "ARC-31 Volume 720.0", "ARC-31 SpatialVolume 18.5" };
 

@@ -13,8 +13,8 @@ using Xunit;
 
 namespace Program.Tests.PtvAdapter
 {
-    /// <summary>Helpers of the issue 8 tests: the stand-in answers from its shipped response files.</summary>
-    internal static class Issue8
+    /// <summary>Helpers of the KPI simulation tests: the stand-in answers from its shipped response files.</summary>
+    internal static class KpiSimulationSetup
     {
         public const string Payload = "<Orca2Model xmlns=\"http://briveren.com/orca2/1\"><payloadPublication xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" "
             + "xsi:type=\"ScenarioManagement\"><scenario description=\"{0}\"><kpiIDs><kpiId>1</kpiId><kpiId>2</kpiId></kpiIDs></scenario></payloadPublication></Orca2Model>";
@@ -70,15 +70,15 @@ namespace Program.Tests.PtvAdapter
     }
 
     /// <summary>The KpiSimulationController routes that only call PTV Optima (and the KPI database).</summary>
-    public class Issue8RouteTests : IClassFixture<Issue8RouteTests.Fixture>
+    public class KpiSimulationRouteTests : IClassFixture<KpiSimulationRouteTests.Fixture>
     {
         private readonly AdapterHost host;
 
-        public Issue8RouteTests(Fixture fixture) => host = fixture.Host;
+        public KpiSimulationRouteTests(Fixture fixture) => host = fixture.Host;
 
         public sealed class Fixture : IDisposable
         {
-            public AdapterHost Host { get; } = Issue8.Host(("Kpi.StrategyMicrosim", new[] { new { StrategyId = 1, MicrosimulationId = "ms-1" } })).Start();
+            public AdapterHost Host { get; } = KpiSimulationSetup.Host(("Kpi.StrategyMicrosim", new[] { new { StrategyId = 1, MicrosimulationId = "ms-1" } })).Start();
 
             public void Dispose() => Host.Dispose();
         }
@@ -159,22 +159,22 @@ namespace Program.Tests.PtvAdapter
     }
 
     /// <summary>POST api/requestKpiSimulation and the KpiSimulationTask behind it.</summary>
-    public class Issue8KpiSimulationTests
+    public class KpiSimulationTests
     {
         private static readonly object StrategyInfo = new[]
         {
-            new { StrategyId = 1, ActionSetId = 1, ServiceLevelId = 1, JsonParameters = JsonConvert.SerializeObject(new { PtvOptimaPayload = string.Format(Issue8.Payload, "Stored") }) },
+            new { StrategyId = 1, ActionSetId = 1, ServiceLevelId = 1, JsonParameters = JsonConvert.SerializeObject(new { PtvOptimaPayload = string.Format(KpiSimulationSetup.Payload, "Stored") }) },
             new { StrategyId = 2, ActionSetId = 1, ServiceLevelId = 1, JsonParameters = "{\"Area\": \"Port\"}" },
         };
 
         [Fact]
         public async Task RequestKpiSimulationRunsTheGroupAndStoresItsResults()
         {
-            using var host = Issue8.Host().StartKpiTask();
+            using var host = KpiSimulationSetup.Host().StartKpiTask();
 
             Assert.Equal(HttpStatusCode.BadRequest, (await host.Send("api/requestKpiSimulation", "")).Status);
-            var (status, body) = await host.Send("api/requestKpiSimulation", Issue8.Request(
-                new { StrategyId = 1, ScenarioPayload = string.Format(Issue8.Payload, "Inline") }, Issue8.Strategy(2)));
+            var (status, body) = await host.Send("api/requestKpiSimulation", KpiSimulationSetup.Request(
+                new { StrategyId = 1, ScenarioPayload = string.Format(KpiSimulationSetup.Payload, "Inline") }, KpiSimulationSetup.Strategy(2)));
 
             Assert.Equal(HttpStatusCode.OK, status);
             var reply = JArray.Parse(body);
@@ -201,9 +201,9 @@ namespace Program.Tests.PtvAdapter
             CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("it-IT");
             try
             {
-                using var host = Issue8.Host(("Kpi.StrategyInfo", StrategyInfo)).StartKpiTask("situationprovider");
+                using var host = KpiSimulationSetup.Host(("Kpi.StrategyInfo", StrategyInfo)).StartKpiTask("situationprovider");
 
-                Assert.Equal(HttpStatusCode.OK, (await host.Send("api/requestKpiSimulation", Issue8.Request(Issue8.Strategy(strategyId)))).Status);
+                Assert.Equal(HttpStatusCode.OK, (await host.Send("api/requestKpiSimulation", KpiSimulationSetup.Request(KpiSimulationSetup.Strategy(strategyId)))).Status);
                 Assert.Contains(pushed, Assert.Single(host.Received("POST", "scenario")));
                 Assert.Equal(strategyId == 2, host.Received("POST", "situationprovider", 1, 0).Any(r => r.EndsWith("{\"Area\":\"Port\"}")));
             }
@@ -219,10 +219,10 @@ namespace Program.Tests.PtvAdapter
             CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("it-IT");
             try
             {
-                using var host = Issue8.Host(("Kpi.StrategyInfo", StrategyInfo)).StartKpiTask("situationprovider", "failing", "situationprovider");
+                using var host = KpiSimulationSetup.Host(("Kpi.StrategyInfo", StrategyInfo)).StartKpiTask("situationprovider", "failing", "situationprovider");
                 host.Respond("POST", "failing", "down", 503);
 
-                Assert.Equal(HttpStatusCode.OK, (await host.Send("api/requestKpiSimulation", Issue8.Request(Issue8.Strategy(2)))).Status);
+                Assert.Equal(HttpStatusCode.OK, (await host.Send("api/requestKpiSimulation", KpiSimulationSetup.Request(KpiSimulationSetup.Strategy(2)))).Status);
                 var scenario = Assert.Single(host.Received("POST", "scenario"));
                 Assert.Equal(4, scenario.Split("<streetID>").Length - 1);
                 Assert.Single(host.Received("POST", "failing"));
@@ -236,10 +236,10 @@ namespace Program.Tests.PtvAdapter
         [Fact]
         public async Task ForecastsWaitUntilTheGroupIsSimulated()
         {
-            using var host = Issue8.Host().StartKpiTask();
+            using var host = KpiSimulationSetup.Host().StartKpiTask();
             host.Respond("GET", "datex-interface/simulation/group/500", "<simulationGroup idno=\"500\" status=\"0\" />");
 
-            Assert.Equal(HttpStatusCode.OK, (await host.Send("api/requestKpiSimulation", Issue8.Request(new { ScenarioPayload = string.Format(Issue8.Payload, "Inline") }))).Status);
+            Assert.Equal(HttpStatusCode.OK, (await host.Send("api/requestKpiSimulation", KpiSimulationSetup.Request(new { ScenarioPayload = string.Format(KpiSimulationSetup.Payload, "Inline") }))).Status);
             Assert.Single(host.Received("GET", "datex-interface/simulation/group/500"));
             Assert.Empty(host.Received("GET", "forecasts", 1, 1000));
             Assert.All(host.Table("Kpi.Simulation", t => t.Count == 2), r => Assert.Null(r.Value<DateTime?>("SimulationReadyDate")));
