@@ -71,6 +71,27 @@ namespace Program.Tests.PtvAdapter
             Assert.DoesNotContain("OPEN", pushed);
             Assert.Matches(@"<streetID>5678</streetID>\s*<tailStreetNodeID>60<", pushed);
         }
+
+        /// <summary>An additional endpoint that fails is skipped: the other sources are still deleted against and pushed.</summary>
+        [Fact]
+        public void AFailingAdditionalEndpointIsSkipped()
+        {
+            using var host = new AdapterHost();
+            host.Respond("GET", "situations", DatexSituations.Ptv);
+            host.Respond("GET", "omnia/events", DatexSituations.Model(
+                DatexSituations.Situation("LANES", "09:00", "<numberOfLanesRestricted>1</numberOfLanesRestricted>", DatexSituations.OnRoad("11234"))));
+            host.Respond("POST", "additional/situations", DatexSituations.Model(DatexSituations.Situation("EXTRA", "09:00", "", DatexSituations.OnRoad("21234"))));
+            host.Respond("POST", "events/delete", "");
+            host.Start(("TrafficEventsTask:Enabled", "true"), ("TrafficEventsTask:Timer:RunAtStart", "true"),
+                ("TrafficEventsTask:OmniaRest:BaseAddress", host.StandInUrl + "omnia/"),
+                ("TrafficEventsTask:AdditionalEndpoints:0", host.StandInUrl + "additional/missing"),
+                ("TrafficEventsTask:AdditionalEndpoints:1", host.StandInUrl + "additional/situations"));
+
+            var pushed = string.Concat(host.Received("POST", "events"));
+            Assert.Contains("id=\"LANES\"", pushed);
+            Assert.Contains("id=\"EXTRA\"", pushed);
+            Assert.Equal("id=SPEED", Assert.Single(host.Received("POST", "events/delete", 0)).Split('\n').Last());
+        }
     }
 
     public class EventsRouteTests : IClassFixture<AdapterHost>

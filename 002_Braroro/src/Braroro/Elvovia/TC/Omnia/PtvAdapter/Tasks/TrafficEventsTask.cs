@@ -66,23 +66,30 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
 
             Parallel.ForEach(this.config.AdditionalEndpoints, endpoint =>
             {
-                var httpClient = HttpClientProvider.Instance.GetOrAdd(endpoint, tag =>
-                    new HttpClientProviderOptions(tag, new Uri(tag), TimeSpan.FromSeconds(90)));
-
-                var httpRequest = new HttpRequestMessage
+                try
                 {
-                    Method = HttpMethod.Post,
-                    RequestUri = new Uri(endpoint)
-                };
-                httpRequest.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("text/xml"));
+                    var httpClient = HttpClientProvider.Instance.GetOrAdd(endpoint, tag =>
+                        new HttpClientProviderOptions(tag, new Uri(tag), TimeSpan.FromSeconds(90)));
 
-                var response = httpClient.SendAsync(httpRequest).Result;
+                    using var httpRequest = new HttpRequestMessage
+                    {
+                        Method = HttpMethod.Post,
+                        RequestUri = new Uri(endpoint)
+                    };
+                    httpRequest.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("text/xml"));
 
-                var responseContent = response.Content.ReadAsStringAsync().Result;
+                    using var response = httpClient.SendAsync(httpRequest).Result;
 
-                var result = this.xmlSerializer.Deserialize<TelroNia.D2LogicalModel>(responseContent);
+                    var responseContent = response.Content.ReadAsStringAsync().Result;
 
-                omniaSituations.AddRange(result.GetSituations());
+                    var result = this.xmlSerializer.Deserialize<TelroNia.D2LogicalModel>(responseContent);
+
+                    omniaSituations.AddRange(result.GetSituations());
+                }
+                catch (Exception e)
+                {
+                    Logger.Error($"Error getting situations from {endpoint}", e);
+                }
             });
             // get new situations (not in PTV)
             var newSituations = omniaSituations
