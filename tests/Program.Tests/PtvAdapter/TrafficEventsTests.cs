@@ -94,6 +94,26 @@ namespace Program.Tests.PtvAdapter
         }
     }
 
+    /// <summary>The api/events routes when PTV cannot be reached.</summary>
+    public class EventsRouteWithoutPtvTests
+    {
+        /// <summary>A push that fails on the network is reported as unsuccessful in the reply, not as a 500.</summary>
+        [Theory]
+        [InlineData("notifyLaneOpened", """{"Evts":[{"StreetReference":{"StreetId":"1234","TailStreetNode":"55"},"NumberOfOperationalLanes":1}]}""")]
+        [InlineData("notifySpeedReduction", """{"Evts":[{"StreetReference":{"StreetId":"1234","TailStreetNode":"55"},"MaxSpeed":30}]}""")]
+        public void AFailedPushIsReportedAsUnsuccessful(string route, string body)
+        {
+            using var host = new AdapterHost().Start(("PtvOptimaRest:BaseAddress", "http://127.0.0.1:9/"));
+
+            var response = host.Http.PostAsync(host.Url("api/events/" + route), new StringContent(body, Encoding.UTF8, "application/json")).Result;
+
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            var reply = Assert.Single(JArray.Parse(response.Content.ReadAsStringAsync().Result));
+            Assert.False((bool)reply["success"]);
+            Assert.StartsWith("Error pushing event", (string)Assert.Single(reply["errors"]));
+        }
+    }
+
     public class EventsRouteTests : IClassFixture<AdapterHost>
     {
         private readonly AdapterHost host;

@@ -81,9 +81,8 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Rest
             // The body is serialized as UTF-8 without a BOM, matching the UTF8NoBOM encoding that
             // the string overload uses. The publish argument is handed on.
             var response = PushEvents(xmlSerializerLogicalModel.Serialize(logicalModel, new UTF8Encoding(false)), publish);
-            // This reads response.Content without a null check, so it throws when SendRequest
-            // returned null after an exception.
-            var content = response.Content.ReadAsString();
+            // SendRequest returns null after an exception; that push is reported as unsuccessful.
+            var content = response?.Content?.ReadAsString();
             var result = response.IsValid() && content.Contains($"OK: wrote {count}/{count}");
 
             return new PtvOptimaApiPushEventsResultDto { Success = result, Response = content };
