@@ -92,6 +92,35 @@ namespace Program.Tests.PtvAdapter
             Assert.Contains("id=\"EXTRA\"", pushed);
             Assert.Equal("id=SPEED", Assert.Single(host.Received("POST", "events/delete", 0)).Split('\n').Last());
         }
+
+        /// <summary>
+        /// A rerouting record keeps its itinerary's mapped locations, renumbered, and skips the others (a point here);
+        /// one without an alternative route is pushed too.
+        /// </summary>
+        [Fact]
+        public void ReroutingKeepsTheMappedLocationsOfItsItinerary()
+        {
+            static string Itinerary(params string[] locations) => "ItineraryByIndexedLocations\">" + string.Concat(locations.Select((l, i)
+                => $"<locationContainedInItinerary index=\"{i + 1}\"><location xsi:type=\"{l}</location></locationContainedInItinerary>"));
+            static string Rerouting(string id, string itinerary, string alternative)
+                => $"<situation id=\"S-{id}\"><situationRecord xsi:type=\"ReroutingManagement\" id=\"{id}\"><situationRecordVersionTime>2026-12-13T09:00:00Z</situationRecordVersionTime>"
+                    + $"<groupOfLocations xsi:type=\"{itinerary}</groupOfLocations>{alternative}</situationRecord></situation>";
+            using var host = new AdapterHost();
+            host.Respond("GET", "situations", DatexSituations.Ptv);
+            host.Respond("GET", "omnia/events", DatexSituations.Model());
+            host.Respond("POST", "additional/situations", DatexSituations.Model(
+                Rerouting("ROUTE", Itinerary("Point\">", DatexSituations.OnRoad("11234")), $"<alternativeRoute xsi:type=\"{Itinerary(DatexSituations.OnRoad("15678"))}</alternativeRoute>"),
+                Rerouting("DIRECT", Itinerary(DatexSituations.OnRoad("15678")), "")));
+            host.Start(("TrafficEventsTask:Enabled", "true"), ("TrafficEventsTask:Timer:RunAtStart", "true"),
+                ("TrafficEventsTask:OmniaRest:BaseAddress", host.StandInUrl + "omnia/"),
+                ("TrafficEventsTask:AdditionalEndpoints:0", host.StandInUrl + "additional/situations"));
+
+            var pushed = string.Concat(host.Received("POST", "events"));
+            Assert.Equal(2, pushed.Split("<situationRecord ").Length - 1);
+            Assert.Matches(@"id=""ROUTE""[\s\S]*index=""1"">\s*<location xsi:type=""Linear"">\s*<linearExtension>\s*<linearLocationTDE[^>]*>\s*<streetID>1234<", pushed);
+            Assert.DoesNotContain("index=\"2\"", pushed);
+            Assert.Matches(@"id=""DIRECT""[\s\S]*<streetID>5678<", pushed);
+        }
     }
 
     /// <summary>The api/events routes when PTV cannot be reached.</summary>

@@ -54,15 +54,16 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
         }
 
         /// <summary>
-        /// Returns null when the road number has no external arc. Callers treat that as "skip this
-        /// location".
+        /// Returns null when the location is no linear with a road number or the road number has no
+        /// external arc. Callers treat that as "skip this location".
         /// </summary>
         private ArcLinearResult GetArcLinear(Linear linear)
         {
-            var arcPtv = this.arcMapper.GetExternalArc(linear.linearWithinLinearElement.linearElement.roadNumber);
+            var roadNumber = linear?.linearWithinLinearElement?.linearElement?.roadNumber;
+            var arcPtv = roadNumber == null ? null : this.arcMapper.GetExternalArc(roadNumber);
             if (arcPtv == null)
             {
-                Logger.Debug($"Cannot map arc {linear.linearWithinLinearElement.linearElement.roadNumber}");
+                Logger.Debug($"Cannot map arc {roadNumber}");
                 return null;
             }
 
@@ -105,7 +106,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
 
                 // Alternative routes get the same filtering and renumbering, each with its own
                 // previous-arc tracker.
-                foreach (var alternativeRoute in reroute.alternativeRoute)
+                foreach (var alternativeRoute in reroute.alternativeRoute ?? Array.Empty<GroupOfLocations>())
                 {
                     if (alternativeRoute is ItineraryByIndexedLocations alternativeGOL)
                     {
