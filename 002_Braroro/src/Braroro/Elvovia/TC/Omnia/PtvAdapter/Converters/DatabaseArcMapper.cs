@@ -138,6 +138,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
             tomTomToPtvAssets?.Clear();
             ptvToTomTomAssets = null;
             tomTomToPtvAssets = null;
+            memoryCache.Dispose();
         }
 
         private Dictionary<(int, int), (string, string)> PtvToTomTomAssets => ptvToTomTomAssets ?? (ptvToTomTomAssets = LoadMatches());

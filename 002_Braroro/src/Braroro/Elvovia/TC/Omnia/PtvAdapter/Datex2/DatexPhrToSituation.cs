@@ -1717,13 +1717,11 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Datex2
                         roadOrCarriagewayOrLaneManagementType =
                             RoadOrCarriagewayOrLaneManagementTypeEnum.singleAlternateLineTraffic
                     };
-                // GMW and RBM leave constructionWorkTypeSpecified false while WBC, WBS and WMW set
-                // it to true. Under the XmlSerializer Specified convention, constructionWork is
-                // left out of the XML for GMW and RBM.
                 case "GMW":
                     return new ConstructionWorks()
                     {
                         constructionWorkType = ConstructionWorkTypeEnum.constructionWork,
+                        constructionWorkTypeSpecified = true,
                         subjects = new Subjects()
                         {
                             subjectTypeOfWorks = SubjectTypeOfWorksEnum.gasMainWork
@@ -1733,6 +1731,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Datex2
                     return new ConstructionWorks()
                     {
                         constructionWorkType = ConstructionWorkTypeEnum.constructionWork,
+                        constructionWorkTypeSpecified = true,
                         subjects = new Subjects()
                         {
                             subjectTypeOfWorks = SubjectTypeOfWorksEnum.bridge
@@ -2444,19 +2443,17 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Datex2
                         nonWeatherRelatedRoadConditionType = new[]
                         {NonWeatherRelatedRoadConditionTypeEnum.looseSandOnRoad}
                     };
-                // FUE maps to oilOnRoad and OIL maps to petrolOnRoad. Changing either mapping
-                // changes what downstream consumers receive for these codes.
                 case "FUE":
                     return new NonWeatherRelatedRoadConditions()
                     {
                         nonWeatherRelatedRoadConditionType = new[]
-                        {NonWeatherRelatedRoadConditionTypeEnum.oilOnRoad}
+                        {NonWeatherRelatedRoadConditionTypeEnum.petrolOnRoad}
                     };
                 case "OIL":
                     return new NonWeatherRelatedRoadConditions()
                     {
                         nonWeatherRelatedRoadConditionType = new[]
-                        {NonWeatherRelatedRoadConditionTypeEnum.petrolOnRoad}
+                        {NonWeatherRelatedRoadConditionTypeEnum.oilOnRoad}
                     };
                 case "RPC":
                     return new NonWeatherRelatedRoadConditions()

@@ -121,15 +121,14 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
             try
             {
                 var s = new StringBuilder();
-                s.AppendLine("Logged Measurement").AppendLine("ForecastIndex\tSpeed\tTravelTime\tDensity\tflow\tSamplePeriod");
+                s.AppendLine("Logged Measurement").AppendLine("ForecastIndex\tTravelTime\tDensity\tflow\tSpeed\tSampleTime");
                 foreach (var sampleCollection in samples)
                 {
                     // The first column is the latency parameter of the first sample and stays
                     // empty when that parameter is absent.
                     s.Append(sampleCollection.First().Parameters.FirstOrDefault(p => p.Key == ((int)SampleProperty.Latency).ToString())?
                         .Value).Append("\t");
-                    // Values are appended in travel time, density, flow, speed order, while the
-                    // header lists Speed first, so the columns do not line up by name.
+                    // Values are appended in the header's order: travel time, density, flow, speed.
                     s.Append(sampleCollection.First(s => s.Type.Type == SampleType.ArcTravelTime).Value).Append("\t");
                     s.Append(sampleCollection.First(s => s.Type.Type == SampleType.ArcDensity).Value).Append("\t");
                     s.Append(sampleCollection.First(s => s.Type.Type == SampleType.ArcFlow).Value).Append("\t");
@@ -161,7 +160,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
             {
                 Logger.Debug("Reading DALTAVAN ArcId to be logged");
                 return File.ReadAllLines(fileName)
-                    .Where(x => !string.IsNullOrEmpty(x) && !x.Trim().StartsWith("#"))
+                    .Where(x => !string.IsNullOrWhiteSpace(x) && !x.Trim().StartsWith("#"))
                     .Select(x => long.Parse(x.Trim()))
                     .ToList();
             }
