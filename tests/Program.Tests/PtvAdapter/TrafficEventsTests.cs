@@ -71,6 +71,76 @@ namespace Program.Tests.PtvAdapter
             Assert.DoesNotContain("OPEN", pushed);
             Assert.Matches(@"<streetID>5678</streetID>\s*<tailStreetNodeID>60<", pushed);
         }
+
+        /// <summary>An additional endpoint that fails is skipped: the other sources are still deleted against and pushed.</summary>
+        [Fact]
+        public void AFailingAdditionalEndpointIsSkipped()
+        {
+            using var host = new AdapterHost();
+            host.Respond("GET", "situations", DatexSituations.Ptv);
+            host.Respond("GET", "omnia/events", DatexSituations.Model(
+                DatexSituations.Situation("LANES", "09:00", "<numberOfLanesRestricted>1</numberOfLanesRestricted>", DatexSituations.OnRoad("11234"))));
+            host.Respond("POST", "additional/situations", DatexSituations.Model(DatexSituations.Situation("EXTRA", "09:00", "", DatexSituations.OnRoad("21234"))));
+            host.Respond("POST", "events/delete", "");
+            host.Start(("TrafficEventsTask:Enabled", "true"), ("TrafficEventsTask:Timer:RunAtStart", "true"),
+                ("TrafficEventsTask:OmniaRest:BaseAddress", host.StandInUrl + "omnia/"),
+                ("TrafficEventsTask:AdditionalEndpoints:0", host.StandInUrl + "additional/missing"),
+                ("TrafficEventsTask:AdditionalEndpoints:1", host.StandInUrl + "additional/situations"));
+
+            var pushed = string.Concat(host.Received("POST", "events"));
+            Assert.Contains("id=\"LANES\"", pushed);
+            Assert.Contains("id=\"EXTRA\"", pushed);
+            Assert.Equal("id=SPEED", Assert.Single(host.Received("POST", "events/delete", 0)).Split('\n').Last());
+        }
+
+        /// <summary>
+        /// A rerouting record keeps its itinerary's mapped locations, renumbered, and skips the others (a point here);
+        /// one without an alternative route is pushed too.
+        /// </summary>
+        [Fact]
+        public void ReroutingKeepsTheMappedLocationsOfItsItinerary()
+        {
+            static string Itinerary(params string[] locations) => "ItineraryByIndexedLocations\">" + string.Concat(locations.Select((l, i)
+                => $"<locationContainedInItinerary index=\"{i + 1}\"><location xsi:type=\"{l}</location></locationContainedInItinerary>"));
+            static string Rerouting(string id, string itinerary, string alternative)
+                => $"<situation id=\"S-{id}\"><situationRecord xsi:type=\"ReroutingManagement\" id=\"{id}\"><situationRecordVersionTime>2026-12-13T09:00:00Z</situationRecordVersionTime>"
+                    + $"<groupOfLocations xsi:type=\"{itinerary}</groupOfLocations>{alternative}</situationRecord></situation>";
+            using var host = new AdapterHost();
+            host.Respond("GET", "situations", DatexSituations.Ptv);
+            host.Respond("GET", "omnia/events", DatexSituations.Model());
+            host.Respond("POST", "additional/situations", DatexSituations.Model(
+                Rerouting("ROUTE", Itinerary("Point\">", DatexSituations.OnRoad("11234")), $"<alternativeRoute xsi:type=\"{Itinerary(DatexSituations.OnRoad("15678"))}</alternativeRoute>"),
+                Rerouting("DIRECT", Itinerary(DatexSituations.OnRoad("15678")), "")));
+            host.Start(("TrafficEventsTask:Enabled", "true"), ("TrafficEventsTask:Timer:RunAtStart", "true"),
+                ("TrafficEventsTask:OmniaRest:BaseAddress", host.StandInUrl + "omnia/"),
+                ("TrafficEventsTask:AdditionalEndpoints:0", host.StandInUrl + "additional/situations"));
+
+            var pushed = string.Concat(host.Received("POST", "events"));
+            Assert.Equal(2, pushed.Split("<situationRecord ").Length - 1);
+            Assert.Matches(@"id=""ROUTE""[\s\S]*index=""1"">\s*<location xsi:type=""Linear"">\s*<linearExtension>\s*<linearLocationTDE[^>]*>\s*<streetID>1234<", pushed);
+            Assert.DoesNotContain("index=\"2\"", pushed);
+            Assert.Matches(@"id=""DIRECT""[\s\S]*<streetID>5678<", pushed);
+        }
+    }
+
+    /// <summary>The api/events routes when PTV cannot be reached.</summary>
+    public class EventsRouteWithoutPtvTests
+    {
+        /// <summary>A push that fails on the network is reported as unsuccessful in the reply, not as a 500.</summary>
+        [Theory]
+        [InlineData("notifyLaneOpened", """{"Evts":[{"StreetReference":{"StreetId":"1234","TailStreetNode":"55"},"NumberOfOperationalLanes":1}]}""")]
+        [InlineData("notifySpeedReduction", """{"Evts":[{"StreetReference":{"StreetId":"1234","TailStreetNode":"55"},"MaxSpeed":30}]}""")]
+        public void AFailedPushIsReportedAsUnsuccessful(string route, string body)
+        {
+            using var host = new AdapterHost().Start(("PtvOptimaRest:BaseAddress", "http://127.0.0.1:9/"));
+
+            var response = host.Http.PostAsync(host.Url("api/events/" + route), new StringContent(body, Encoding.UTF8, "application/json")).Result;
+
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            var reply = Assert.Single(JArray.Parse(response.Content.ReadAsStringAsync().Result));
+            Assert.False((bool)reply["success"]);
+            Assert.StartsWith("Error pushing event", (string)Assert.Single(reply["errors"]));
+        }
     }
 
     public class EventsRouteTests : IClassFixture<AdapterHost>
