@@ -234,6 +234,32 @@ namespace Program.Tests.PtvAdapter
         }
 
         [Fact]
+        public async Task KpiResultsNotThereYetAreAskedForAgain()
+        {
+            using var host = KpiSimulationSetup.Host();
+            var results = Path.Combine(host.StandInData, "responses/POST/kpi/results/group/500");
+            var shipped = File.ReadAllText(results);
+            File.Delete(results);
+            host.StartKpiTask();
+
+            Assert.Equal(HttpStatusCode.OK, (await host.Send("api/requestKpiSimulation", KpiSimulationSetup.Request(new { ScenarioPayload = string.Format(KpiSimulationSetup.Payload, "Inline") }))).Status);
+            Assert.NotEmpty(host.Received("POST", "kpi/results/group/500"));
+            host.Respond("POST", "kpi/results/group/500", shipped);
+
+            Assert.Equal(4, host.Table("Kpi.KpiMeasurement", t => t.Count == 4).Count);
+        }
+
+        [Fact]
+        public async Task AFailureOfTheBackgroundWorkMarksTheSimulationsError()
+        {
+            using var host = KpiSimulationSetup.Host().StartKpiTask();
+            host.Respond("GET", "treengine", "<trcEngine><Message>Ready</Message><simg idno=\"500\" /></trcEngine>");
+
+            Assert.Equal(HttpStatusCode.OK, (await host.Send("api/requestKpiSimulation", KpiSimulationSetup.Request(new { ScenarioPayload = string.Format(KpiSimulationSetup.Payload, "Inline") }))).Status);
+            Assert.All(host.Table("Kpi.Simulation", t => t.Count == 2 && t.All(r => (string)r["Status"] == "Error")), r => Assert.Equal("Error", (string)r["Status"]));
+        }
+
+        [Fact]
         public async Task ForecastsWaitUntilTheGroupIsSimulated()
         {
             using var host = KpiSimulationSetup.Host().StartKpiTask();

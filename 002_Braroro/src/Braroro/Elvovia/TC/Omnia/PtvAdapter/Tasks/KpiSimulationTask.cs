@@ -421,8 +421,8 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                 ptvClient.ForceTreEngineSim();
 
                 // The request thread returns while this task keeps running. The ContinueWith below
-                // clears the busy flag whatever the outcome, including exceptions thrown inside
-                // this lambda.
+                // clears the busy flag whatever the outcome; an exception thrown inside this lambda
+                // is logged there and the simulations are marked Error.
                 Task.Run(() =>
                 {
                     DateTime now;
@@ -615,6 +615,11 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                 .ContinueWith((prev) =>
                 {
                     lock (locker) performingSimulation = false;
+                    if (prev.IsFaulted)
+                    {
+                        Logger.Error(prev.Exception);
+                        UpdateSimStatuses(simulationContext, DataModels.SimulationStatus.Error);
+                    }
                 });
             }
             catch (Exception ex) // We deliberately catch all exceptions for not interfering with the rest of the service
@@ -744,7 +749,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                 string simgIdNode = trcEngineStatus.GetElementsByTagName("simg", "*")?.Item(0)?.Attributes["idno"]?.Value;
 
                 // int.Parse throws when the status has no simg idno, and that exception ends the
-                // background task.
+                // background task, whose simulations are then marked Error.
                 if (message == "Ready" && int.Parse(simgIdNode) == simulationContext.SimulationGroupId)
                 {
                     simulated = true;
@@ -769,12 +774,12 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
             // For example, 2 scenarios and 3 KPI ids give (2+1) x 3 = 9.
             int expectedResults = (simulationContext.AllScenarioIds.Count + 1) * simulationContext.ExternalKpiIds.Count;
             var kpiResults = ptvClient.GetKpiResults(simulationContext.SimulationGroupId);
-            int simulatedKpis = kpiResults.Select(k => k.KpiId).Count(kpi => simulationContext.ExternalKpiIds.Contains(kpi));
+            int simulatedKpis = kpiResults?.Select(k => k.KpiId).Count(kpi => simulationContext.ExternalKpiIds.Contains(kpi)) ?? 0;
             // Polls for up to 60 x 2 s, i.e. 2 minutes.
             while ((kpiResults == null || !kpiResults.Any() || simulatedKpis != expectedResults) && attempts < maxAttempts)
             {
                 kpiResults = ptvClient.GetKpiResults(simulationContext.SimulationGroupId);
-                simulatedKpis = kpiResults.Select(k => k.KpiId).Count(kpi => simulationContext.ExternalKpiIds.Contains(kpi));
+                simulatedKpis = kpiResults?.Select(k => k.KpiId).Count(kpi => simulationContext.ExternalKpiIds.Contains(kpi)) ?? 0;
                 attempts++;
 
                 if (attempts % 10 == 0)
