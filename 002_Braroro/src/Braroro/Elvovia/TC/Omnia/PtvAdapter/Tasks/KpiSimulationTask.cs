@@ -712,9 +712,9 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                 }
             };
 
-            // Scenario entries are filtered by comparing ScenarioId with BaseSimulationId.
+            // Scenario entries leave out the base simulation, which is already first.
             output.AddRange(simulationContext.ScenarioSimulationsByScenarioId
-                .Where(scenarioIdToSimulationKvp => scenarioIdToSimulationKvp.Value.ScenarioId != simulationContext.BaseSimulationId)
+                .Where(scenarioIdToSimulationKvp => scenarioIdToSimulationKvp.Value.SimulationId != simulationContext.BaseSimulationId)
                 .Select(scenarioIdToSimulationKvp => new KpiSimulationResponse
                 {
                     StrategyId = scenarioIdToSimulationKvp.Value.StrategyId,
@@ -759,7 +759,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                     Thread.Sleep(1000 * 15);
             }
 
-            if (maxAttempts == attempts)
+            if (!simulated)
             {
                 Logger.Error($"SimulationGroupId {simulationContext.SimulationGroupId} never simulated");
                 return null;
@@ -788,7 +788,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                 Thread.Sleep(1000 * 2);
             }
 
-            if (maxAttempts == attempts)
+            if (kpiResults == null || !kpiResults.Any() || simulatedKpis != expectedResults)
             {
                 Logger.Error($"SimulationGroupId {simulationContext.SimulationGroupId} simulated but results never exposed");
                 return null;
