@@ -96,6 +96,24 @@ namespace Braroro.Elvovia.Libs.DataPersistence.SQLite
             connectionString = new SqliteConnectionStringBuilder { DataSource = file }.ToString();
             var definitions = columns.Select(c => $"\"{c.Name}\" {SqlType(c.PropertyType)}");
             Execute($"CREATE TABLE IF NOT EXISTS \"{Table}\" ({string.Join(", ", definitions)}, PRIMARY KEY ({string.Join(", ", keys.Select(k => $"\"{k.Name}\""))}))");
+            // A table of an earlier run gets the properties registered since then.
+            var existing = new List<string>();
+            using (var connection = Connect())
+            using (var command = connection.CreateCommand())
+            {
+                command.CommandText = $"SELECT name FROM pragma_table_info('{Table}')";
+                using var reader = command.ExecuteReader();
+                while (reader.Read())
+                {
+                    existing.Add(reader.GetString(0));
+                }
+            }
+
+            foreach (var column in columns.Where(c => !existing.Contains(c.Name)))
+            {
+                Execute($"ALTER TABLE \"{Table}\" ADD COLUMN \"{column.Name}\" {SqlType(column.PropertyType)}");
+            }
+
             return this;
         }
 

@@ -111,16 +111,19 @@ namespace Program.Tests.PtvAdapter
             Assert.Equal(expected, $"{element.Strt} {element.Fsnd} {element.Start:O} {element.Period} {element.Accuracy} {element.Forecast}");
         }
 
-        [Fact]
-        public void AFailedSendIsKeptAndResentToTheRecoveryQueue()
+        [Theory]
+        [InlineData("HarmonizedTask", "harmonized", "ARC-31 Speed 13.46|ARC-31 Volume 720.0|ARC-31 SpatialVolume 18.5")]
+        [InlineData("MidTermForecastsTask", "midterm", "ARC-31 Speed 36.0|ARC-31 TrafficFlow 450.0|ARC-31 TravelTime 25.0")]
+        public void AFailedSendIsKeptAndResentToTheRecoveryQueue(string task, string queue, string samples)
         {
             using var host = Host();
             // A file where the queue's folder would be makes the send fail.
             var blocked = Path.Combine(host.StandInData, "blocked");
             File.WriteAllText(blocked, "");
-            Start(host, "HarmonizedTask", ("HarmonizedTask:QueueRealTime", blocked), ("MeasurementSender:TimerRecovery:Interval", "00:00:01"));
+            Start(host, task, ($"{task}:QueueRealTime", blocked), ("MeasurementSender:TimerRecovery:Interval", "00:00:01"),
+                ("MidTermForecastsTask:DailyMinutesToRun", "0"), ("MidTermForecastsTask:MinutesToAskPerRequest", "4320"));
 
-            Assert.Equal(HarmonizedSamples, Samples(Assert.Single(host.Adapter.Sent("omnia.ptvadapter.harmonized.recovery"))));
+            Assert.Equal(samples.Split('|'), Samples(Assert.Single(host.Adapter.Sent($"omnia.ptvadapter.{queue}.recovery"))));
         }
 
         [Fact]

@@ -93,10 +93,18 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter
                                    e => e.WGS84Longitude,
                                    e => e.AssetGuid);
 
-                // Only the Id key is registered for MidTermForecastSample; no other properties are
-                // listed for this repository.
                 context.RegisterRepository<MidTermForecastSample>()
-                    .AddKeys(e => e.Id);
+                    .AddKeys(e => e.Id)
+                    .AddProperties(e => e.SampleTime,
+                                   e => e.Period,
+                                   e => e.AssociatedAsset,
+                                   e => e.CreationTime,
+                                   e => e.Accuracy,
+                                   e => e.Type,
+                                   e => e.Unit,
+                                   e => e.Value,
+                                   e => e.Forecast,
+                                   e => e.Owner);
 
                 context.RegisterRepository<SimulationRequest>()
                     .AddKeys(e => e.Id)
@@ -114,7 +122,10 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter
                                    e => e.Unit,
                                    e => e.Value,
                                    e => e.Forecast,
-                                   e => e.Owner);
+                                   e => e.Owner,
+                                   e => e.IsAssigned,
+                                   e => e.StepIndex,
+                                   e => e.SimulationId);
 
                 // Id is listed both as the key and as a property. The only other stored field is
                 // Event.
