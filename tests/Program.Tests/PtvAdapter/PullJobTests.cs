@@ -127,6 +127,22 @@ namespace Program.Tests.PtvAdapter
         }
 
         [Fact]
+        public void ShortTermForecastsTaskResendsTheOriginalsItCannotStoreToTheRecoveryQueue()
+        {
+            using var host = Host();
+            // A file where the Mistic database's folder would be makes the bulk copy fail.
+            host.BeforeStart = adapter => File.WriteAllText(Path.Combine(Directory.CreateDirectory(adapter.Configuration["Database:Folder"]).FullName, "Mistic"), "");
+            Start(host, "ShortTermForecastsTask", ("ShortTermForecastsTask:RequestTaskShortTermForecasts", "1"), ("ShortTermForecastsTask:TimerWriteKpi:Interval", "1.00:00:00"),
+                ("MeasurementSender:TimerRecovery:Interval", "00:00:01"));
+
+            var message = Assert.Single(host.Adapter.Sent("omnia.ptvadapter.shortterm.recovery"));
+            Assert.Equal(new[] { "ARC-31 FlowRate 0.25", "ARC-31 LaneCapacity 1800.0", "ARC-31 SpeedKmH 36.0", "ARC-31 Time 25.0", "ARC-31 TravelTime 25.0", "ARC-31 VehicleCount 450.0" },
+                Samples(message).OrderBy(s => s));
+            Assert.All(message["Message"]["Items"].SelectMany(m => m["Samples"]), s => Assert.Equal("PtvShortTermBase StepIndex=0 SimulationId=42",
+                $"{s["Origin"]["Type"]} {string.Join(" ", s["Parameters"].Select(p => $"{p["Key"]}={p["Value"]}"))}"));
+        }
+
+        [Fact]
         public void A401LogsInAgainAndRetriesOnceWithTheNewSession()
         {
             using var host = Host();

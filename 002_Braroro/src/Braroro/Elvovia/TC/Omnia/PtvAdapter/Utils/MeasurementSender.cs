@@ -15,7 +15,8 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
 {
 	/// <summary>
 	/// Sends samples grouped by asset as measurements to queues, or writes them to storage.
-	/// Entities whose first-queue send fails are kept in a repository and resent on a timer.
+	/// Entities whose first-queue send or storage write fails are kept in a repository and resent
+	/// on a timer.
 	/// </summary>
 	internal class MeasurementSender<TEntity> : IMeasurementSender<TEntity>, IDisposable where TEntity : class, IMeasurementSample
 	{
@@ -91,8 +92,10 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
 				if (writeOnStorage)
 				{
 					// Storage writes bypass the queues, and measurementStorage may be null here
-					// since the constructor does not check it.
-					measurementStorage.InsertMany(messagesBatch.Items);
+					// since the constructor does not check it. A failed write is stored for
+					// recovery, like a failed send to the first queue, when recovery is on.
+					if (!measurementStorage.InsertMany(messagesBatch.Items) && timerSend != null)
+						recoveryRepository.AddRange(source.Where(s => samplesByAssetBatch.Select(b => b.Key).Contains(s.AssociatedAsset)));
 					continue;
 				}
 

@@ -60,6 +60,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
 
 				// Up to three row batches are copied in parallel; each batch is then split by
 				// local calendar day.
+				var failed = false;
 				Parallel.ForEach(values.Batch(databaseConfig.MassiveCommand.MaxRows), new ParallelOptions
 				{
 					MaxDegreeOfParallelism = 3
@@ -88,13 +89,18 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
 						                 }
 						                 catch (System.Exception e)
 						                 {
-							                 // A failed day batch is only logged; the simulation
-							                 // is still marked as written, so it is not retried.
+							                 // A failed day batch makes the insert report failure,
+							                 // and the simulation is not marked as written.
 							                 Logger.Error("Failed to insert batch", e);
+							                 failed = true;
 						                 }
 					                 }
 				                 });
 
+				if (failed)
+				{
+					return false;
+				}
 
 				writedSimIds.Add(simulationId.Value);
 
