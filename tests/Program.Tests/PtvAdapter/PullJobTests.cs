@@ -5,7 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
+using Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks;
 using Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils;
+using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -140,6 +142,26 @@ namespace Program.Tests.PtvAdapter
                 Samples(message).OrderBy(s => s));
             Assert.All(message["Message"]["Items"].SelectMany(m => m["Samples"]), s => Assert.Equal("PtvShortTermBase StepIndex=0 SimulationId=42",
                 $"{s["Origin"]["Type"]} {string.Join(" ", s["Parameters"].Select(p => $"{p["Key"]}={p["Value"]}"))}"));
+        }
+
+        [Theory]
+        [InlineData(601, "ARC-33 601")]
+        [InlineData(null, "ARC-31 ")]
+        public void TheShortTermConverterReadsOnlyTheForecastDataOfTheSimulationAskedFor(int? simulationId, string expected)
+        {
+            using var host = Host();
+            host.Start();
+            var document = new XmlDocument();
+            // The base run, a scenario, and a scenario known by its description only.
+            document.LoadXml("<d2LogicalModel>"
+                + "<forecastData base=\"true\" simulationId=\"600\"><rlin strt=\"1234\" fsnd=\"55\" startTime=\"2026-01-01T10:00:00Z\" endTime=\"2026-01-01T10:05:00Z\" sped=\"36\" /></forecastData>"
+                + "<forecastData base=\"false\" simulationId=\"601\"><rlin strt=\"5678\" fsnd=\"60\" startTime=\"2026-01-01T10:00:00Z\" endTime=\"2026-01-01T10:05:00Z\" sped=\"36\" /></forecastData>"
+                + "<forecastData description=\"Simulation with created scenarioId 7\"><rlin strt=\"1234\" fsnd=\"56\" startTime=\"2026-01-01T10:00:00Z\" endTime=\"2026-01-01T10:05:00Z\" sped=\"36\" /></forecastData>"
+                + "</d2LogicalModel>");
+
+            var samples = host.Adapter.Host.Services.GetRequiredService<IShortTermForecastSampleConverter>().GetDataAndConvert(document, 0, new DateTime(2026, 1, 1, 10, 0, 0, DateTimeKind.Utc), simulationId);
+
+            Assert.Equal(new[] { expected }, samples.Select(s => $"{s.AssociatedAsset} {s.SimulationId}").Distinct());
         }
 
         [Fact]

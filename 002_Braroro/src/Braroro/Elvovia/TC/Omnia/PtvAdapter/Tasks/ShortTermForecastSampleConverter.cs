@@ -146,11 +146,10 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
             var sw = new Stopwatch();
             sw.Start();
             var samples = new List<ShortTermForecastSample>();
-            // With no filter only the base run is selected; with a filter the base run is still
-            // included as well. Both int.Parse and bool.Parse throw when the attribute is absent
-            // or not a valid value.
+            // With a filter only the run of that simulation id is selected, with no filter only
+            // the base run. A node whose attribute is absent or not a valid value is skipped.
             var xmlNodes = xml.GetElementsByTagName("forecastData", "*").Cast<XmlNode>()
-                    .Where(n => (simulationIdFilter.HasValue && int.Parse(n.Attributes["simulationId"].Value) == simulationIdFilter.Value) || bool.Parse(n.Attributes["base"].Value)); //case simulationIdFilter == null => base!
+                    .Where(n => simulationIdFilter.HasValue ? n.Attributes["simulationId"]?.Value.ParseIntOrDefault() == simulationIdFilter.Value : bool.TryParse(n.Attributes["base"]?.Value, out var b) && b); //case simulationIdFilter == null => base!
             foreach (var measuredData in xmlNodes)
             {
                 foreach (XmlElement node in measuredData.ChildNodes)
@@ -164,8 +163,8 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                         ? cT.ToUniversalTime()
                         : sampleTime;
 
-                    // The filter value is used as the simulation id of every sample, so base-run
-                    // samples get the same id, or null when no filter is given.
+                    // The filter value is used as the simulation id of every sample, or null when
+                    // no filter is given.
                     samples.AddRange(ReadSamples(node, element, arcs, stepIndex, creationTime, sampleTime, simulationIdFilter));
                 }
             }
