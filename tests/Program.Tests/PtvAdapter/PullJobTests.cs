@@ -145,6 +145,20 @@ namespace Program.Tests.PtvAdapter
         }
 
         [Theory]
+        [InlineData("log", "log_0")]
+        [InlineData("logs.xml/log.xml", "logs.xml/log_0.xml")]
+        public void ShortTermForecastsTaskSavesEachStepsResponseBesideItsLogFile(string file, string stepFile)
+        {
+            using var host = Host();
+            Directory.CreateDirectory(Path.Combine(host.StandInData, "logs.xml"));
+            Start(host, "ShortTermForecastsTask", ("ShortTermForecastsTask:LogResponseFile", Path.Combine(host.StandInData, file)), ("ShortTermForecastsTask:RequestTaskShortTermForecasts", "1"),
+                ("ShortTermForecastsTask:TimerWriteKpi:Interval", "1.00:00:00"));
+
+            Assert.Single(host.Adapter.Sent("omnia.ptvadapter.shortterm.assigned"));
+            Assert.Contains("forecastData", File.ReadAllText(Path.Combine(host.StandInData, stepFile)));
+        }
+
+        [Theory]
         [InlineData(601, "ARC-33 601")]
         [InlineData(null, "ARC-31 ")]
         public void TheShortTermConverterReadsOnlyTheForecastDataOfTheSimulationAskedFor(int? simulationId, string expected)

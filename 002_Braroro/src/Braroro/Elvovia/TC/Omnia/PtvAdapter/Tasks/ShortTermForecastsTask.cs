@@ -445,7 +445,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                 var ext = Path.GetExtension(config.LogResponseFile);
                 // Each step is saved to its own file by adding the step index before the
                 // extension, for example forecast.xml becomes forecast_2.xml.
-                xmlDoc.Save(config.LogResponseFile.Replace(ext ?? "", $"_{stepIndex}{ext}"));
+                xmlDoc.Save(Path.ChangeExtension(config.LogResponseFile, null) + $"_{stepIndex}{ext}");
             }
 
             return xmlDoc;
