@@ -39,7 +39,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
             { "quel", new SampleTypeInfo(SampleType.Propagation, SampleUnitType.None) },
             { "quen", new SampleTypeInfo(SampleType.PreviousQueue, SampleUnitType.None) },
             { "esta", new SampleTypeInfo(SampleType.Evaluation, SampleUnitType.None) },
-            { "nveh", new SampleTypeInfo(SampleType.VehicleNumber, SampleUnitType.Meter) },
+            { "nveh", new SampleTypeInfo(SampleType.VehicleNumber, SampleUnitType.VehicleCount) },
             { "stor", new SampleTypeInfo(SampleType.StorageSpace, SampleUnitType.Meter) },
             { "ista", new SampleTypeInfo(SampleType.HeadOfQueueState, SampleUnitType.None) },
             { "baseSpeed", new SampleTypeInfo(SampleType.QueueCalibration, SampleUnitType.None) },
@@ -213,9 +213,8 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                     // and ouca 1800 give 0.25.
                     var ouca = node.Attributes["ouca"]?.Value;
                     // A zero or negative capacity would give NaN or a meaningless ratio, so no
-                    // flow rate sample is written. This check parses with the current culture,
-                    // unlike the division below.
-                    if (inrt != null && ouca != null && float.Parse(ouca) > 0) //just to avoid meaning less NaN-values
+                    // flow rate sample is written.
+                    if (inrt != null && ouca != null && float.Parse(ouca, Culture) > 0) //just to avoid meaning less NaN-values
                     {
                         samples.Add(new ShortTermForecastSample
                         {
@@ -239,8 +238,8 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                     // Speed in km/h is turned into m/s by dividing by 3.6, and the arc length is
                     // divided by it. Example: length 500 at 36 km/h gives 500 / 10 = 50 s. A
                     // missing, zero or negative speed yields -5.
-                    var travelTime = string.IsNullOrEmpty(spedKmH) || float.Parse(spedKmH) <= 0 ? -5 :
-                        Convert.ToSingle(arc.GetParameter("Length").ToString()) / (float.Parse(spedKmH, Culture) / 3.6f);
+                    var travelTime = string.IsNullOrEmpty(spedKmH) || float.Parse(spedKmH, Culture) <= 0 ? -5 :
+                        Convert.ToSingle(arc.GetParameter("Length").ToString(), Culture) / (float.Parse(spedKmH, Culture) / 3.6f);
 
                     // A travel time sample is always written per arc, including the -5 value when
                     // no speed is usable.
