@@ -230,18 +230,21 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                     clock.Start();
                     measurementSender.Send(new[] { config.QueueSimulated }, samplesToDump, true);
                     Logger.Info(
-                        $"{samplesToDump.Count} samples for base simulationId {simulationStatus.SimulationId.Value} writed, elapsed {clock.Elapsed.Seconds}s");
+                        $"{samplesToDump.Count} samples for base simulationId {simulationStatus.SimulationId.Value} writed, elapsed {clock.Elapsed.TotalSeconds}s");
                 })
             );
 
-            // The simulation is marked completed once every send task ends, whether or not any
+            // The simulation is marked completed once every send task ends, or as an error when a
             // send faulted; this continuation is not awaited, so the timer callback returns first.
             Task.WhenAll(sendTasks).ContinueWith(t =>
                 {
+                    if (t.IsFaulted)
+                        Logger.Error($"Sending the samples of base simulationId {simulationStatus.SimulationId.Value} failed", t.Exception);
+
                     var baseSimulation = new Simulation
                     {
                         ExternalId = simulationStatus.SimulationId.Value,
-                        Status = SimulationStatus.Completed,
+                        Status = t.IsFaulted ? SimulationStatus.Error : SimulationStatus.Completed,
                         Description = $"Base ({simulationStatus.SimulationDate:yyyyMMdd HH:mm})",
                         IsBase = true,
                         SimulationReadyDate = now
@@ -285,7 +288,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
             var response = ptvClient.GetShortTermSimulationStatus();
             // Ready means the server reports the Waiting action and carries a simt element;
             // otherwise only IsReady=false is returned, with no id or date.
-            ptvStatus.IsReady = response?.GetElementsByTagName("Action", "*")?.Item(0).InnerText == "Waiting"
+            ptvStatus.IsReady = response?.GetElementsByTagName("Action", "*")?.Item(0)?.InnerText == "Waiting"
                                 && response?.GetElementsByTagName("simt", "*")?.Item(0) != null;
 
             if (!ptvStatus.IsReady)
