@@ -5,7 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
+using Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks;
 using Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils;
+using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -111,16 +113,69 @@ namespace Program.Tests.PtvAdapter
             Assert.Equal(expected, $"{element.Strt} {element.Fsnd} {element.Start:O} {element.Period} {element.Accuracy} {element.Forecast}");
         }
 
-        [Fact]
-        public void AFailedSendIsKeptAndResentToTheRecoveryQueue()
+        [Theory]
+        [InlineData("HarmonizedTask", "harmonized", "ARC-31 Speed 13.46|ARC-31 Volume 720.0|ARC-31 SpatialVolume 18.5")]
+        [InlineData("MidTermForecastsTask", "midterm", "ARC-31 Speed 36.0|ARC-31 TrafficFlow 450.0|ARC-31 TravelTime 25.0")]
+        public void AFailedSendIsKeptAndResentToTheRecoveryQueue(string task, string queue, string samples)
         {
             using var host = Host();
             // A file where the queue's folder would be makes the send fail.
             var blocked = Path.Combine(host.StandInData, "blocked");
             File.WriteAllText(blocked, "");
-            Start(host, "HarmonizedTask", ("HarmonizedTask:QueueRealTime", blocked), ("MeasurementSender:TimerRecovery:Interval", "00:00:01"));
+            Start(host, task, ($"{task}:QueueRealTime", blocked), ("MeasurementSender:TimerRecovery:Interval", "00:00:01"),
+                ("MidTermForecastsTask:DailyMinutesToRun", "0"), ("MidTermForecastsTask:MinutesToAskPerRequest", "4320"));
 
-            Assert.Equal(HarmonizedSamples, Samples(Assert.Single(host.Adapter.Sent("omnia.ptvadapter.harmonized.recovery"))));
+            Assert.Equal(samples.Split('|'), Samples(Assert.Single(host.Adapter.Sent($"omnia.ptvadapter.{queue}.recovery"))));
+        }
+
+        [Fact]
+        public void ShortTermForecastsTaskResendsTheOriginalsItCannotStoreToTheRecoveryQueue()
+        {
+            using var host = Host();
+            // A file where the Mistic database's folder would be makes the bulk copy fail.
+            host.BeforeStart = adapter => File.WriteAllText(Path.Combine(Directory.CreateDirectory(adapter.Configuration["Database:Folder"]).FullName, "Mistic"), "");
+            Start(host, "ShortTermForecastsTask", ("ShortTermForecastsTask:RequestTaskShortTermForecasts", "1"), ("ShortTermForecastsTask:TimerWriteKpi:Interval", "1.00:00:00"),
+                ("MeasurementSender:TimerRecovery:Interval", "00:00:01"));
+
+            var message = Assert.Single(host.Adapter.Sent("omnia.ptvadapter.shortterm.recovery"));
+            Assert.Equal(new[] { "ARC-31 FlowRate 0.25", "ARC-31 LaneCapacity 1800.0", "ARC-31 SpeedKmH 36.0", "ARC-31 Time 25.0", "ARC-31 TravelTime 25.0", "ARC-31 VehicleCount 450.0" },
+                Samples(message).OrderBy(s => s));
+            Assert.All(message["Message"]["Items"].SelectMany(m => m["Samples"]), s => Assert.Equal("PtvShortTermBase StepIndex=0 SimulationId=42",
+                $"{s["Origin"]["Type"]} {string.Join(" ", s["Parameters"].Select(p => $"{p["Key"]}={p["Value"]}"))}"));
+        }
+
+        [Theory]
+        [InlineData("log", "log_0")]
+        [InlineData("logs.xml/log.xml", "logs.xml/log_0.xml")]
+        public void ShortTermForecastsTaskSavesEachStepsResponseBesideItsLogFile(string file, string stepFile)
+        {
+            using var host = Host();
+            Directory.CreateDirectory(Path.Combine(host.StandInData, "logs.xml"));
+            Start(host, "ShortTermForecastsTask", ("ShortTermForecastsTask:LogResponseFile", Path.Combine(host.StandInData, file)), ("ShortTermForecastsTask:RequestTaskShortTermForecasts", "1"),
+                ("ShortTermForecastsTask:TimerWriteKpi:Interval", "1.00:00:00"));
+
+            Assert.Single(host.Adapter.Sent("omnia.ptvadapter.shortterm.assigned"));
+            Assert.Contains("forecastData", File.ReadAllText(Path.Combine(host.StandInData, stepFile)));
+        }
+
+        [Theory]
+        [InlineData(601, "ARC-33 601")]
+        [InlineData(null, "ARC-31 ")]
+        public void TheShortTermConverterReadsOnlyTheForecastDataOfTheSimulationAskedFor(int? simulationId, string expected)
+        {
+            using var host = Host();
+            host.Start();
+            var document = new XmlDocument();
+            // The base run, a scenario, and a scenario known by its description only.
+            document.LoadXml("<d2LogicalModel>"
+                + "<forecastData base=\"true\" simulationId=\"600\"><rlin strt=\"1234\" fsnd=\"55\" startTime=\"2026-01-01T10:00:00Z\" endTime=\"2026-01-01T10:05:00Z\" sped=\"36\" /></forecastData>"
+                + "<forecastData base=\"false\" simulationId=\"601\"><rlin strt=\"5678\" fsnd=\"60\" startTime=\"2026-01-01T10:00:00Z\" endTime=\"2026-01-01T10:05:00Z\" sped=\"36\" /></forecastData>"
+                + "<forecastData description=\"Simulation with created scenarioId 7\"><rlin strt=\"1234\" fsnd=\"56\" startTime=\"2026-01-01T10:00:00Z\" endTime=\"2026-01-01T10:05:00Z\" sped=\"36\" /></forecastData>"
+                + "</d2LogicalModel>");
+
+            var samples = host.Adapter.Host.Services.GetRequiredService<IShortTermForecastSampleConverter>().GetDataAndConvert(document, 0, new DateTime(2026, 1, 1, 10, 0, 0, DateTimeKind.Utc), simulationId);
+
+            Assert.Equal(new[] { expected }, samples.Select(s => $"{s.AssociatedAsset} {s.SimulationId}").Distinct());
         }
 
         [Fact]
