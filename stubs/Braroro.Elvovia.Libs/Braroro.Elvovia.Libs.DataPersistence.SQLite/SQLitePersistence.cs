@@ -101,7 +101,8 @@ namespace Braroro.Elvovia.Libs.DataPersistence.SQLite
             using (var connection = Connect())
             using (var command = connection.CreateCommand())
             {
-                command.CommandText = $"SELECT name FROM pragma_table_info('{Table}')";
+                command.CommandText = "SELECT name FROM pragma_table_info($table)";
+                command.Parameters.AddWithValue("$table", Table);
                 using var reader = command.ExecuteReader();
                 while (reader.Read())
                 {

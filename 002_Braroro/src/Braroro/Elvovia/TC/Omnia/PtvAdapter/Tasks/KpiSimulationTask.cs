@@ -529,7 +529,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                                 foreach (var group in samples.GroupBy(s => s.SimulationId))
                                 {
                                     measurementSender.Send(config.Queues, group.ToList(), true);
-                                    Logger.Info($"{samples.Count} samples for simulationGroup {simulationContext.SimulationGroupId}, simulationId {group.Key} writed, elapsed {sw.Elapsed.Seconds}s");
+                                    Logger.Info($"{samples.Count} samples for simulationGroup {simulationContext.SimulationGroupId}, simulationId {group.Key} writed, elapsed {sw.Elapsed.TotalSeconds}s");
                                 }
 
                                 simulated = true;
@@ -596,7 +596,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                                                 sw.Start();
 
                                                 measurementSender.Send(config.Queues, group.ToList(), true);
-                                                Logger.Info($"{samples.Count} samples for simulationGroup {simulationContext.SimulationGroupId}, simulationId {group.Key} writed, elapsed {sw.Elapsed.Seconds}s");
+                                                Logger.Info($"{samples.Count} samples for simulationGroup {simulationContext.SimulationGroupId}, simulationId {group.Key} writed, elapsed {sw.Elapsed.TotalSeconds}s");
                                             }
 
                                             // This is written from parallel workers. One
