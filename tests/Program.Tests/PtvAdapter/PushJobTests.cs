@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Xml;
 using Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters.DataModel;
 using Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils;
@@ -113,6 +114,32 @@ namespace Program.Tests.PtvAdapter
             Assert.Contains("?publish=TRUE", pushes[0]);
             Assert.Matches("id=\"SIGGroup_7001_71\" version=\"1\">.*<controllerID>7001</controllerID><signalGroupID>71</signalGroupID><greenShare>0.4550</greenShare>", pushes[0]);
             Assert.Matches("id=\"SIGGroup_7001_71\" version=\"2\">.*<greenShare>0.2000</greenShare>", pushes[1]);
+        }
+
+        [Fact]
+        public void ALookupFileThatFailsToReloadKeepsTheTablesLoadedBefore()
+        {
+            var data = Directory.CreateTempSubdirectory("lookups").FullName;
+            var files = new[] { "PtvControllers", "PtvSignalGroups", "ControllerToInterstage" }.Select(name => Path.Combine(data, name + ".json")).ToArray();
+            files.ToList().ForEach(file => File.Copy(Path.Combine(AdapterHost.AdapterFolder(), "Data", Path.GetFileName(file)), file));
+            using var host = Start("StageTimingTask", "events", ("StageTimingTask:Timer:Interval", "00:00:04"),
+                ("DynamicInterStageTask:Enabled", "true"), ("DynamicInterStageTask:Timer:Interval", "00:00:01"), ("DynamicInterStageTask:Timer:OffSet", "00:00:00"),
+                ("PtvScatsConverter:PtvControllerLookUpTablePath", files[0]), ("PtvScatsConverter:PtvSignalGroupLookUpTablePath", files[1]),
+                ("PtvScatsConverter:ControllerToInterstageLookUpTablePath", files[2]));
+            host.Respond("POST", "interstage", "OK");
+            object Green(DateTime time) => M("SG-1001-1", "SignalGroup", S("GreenShare", "Percent", 45.5, time));
+            host.Adapter.Drop("omnia.scatsadapter.status", "MeasurementCollection", Items(new[] { 1, 2, 3, 1 }.Select((phase, i) => M("CTRL-6001", "Status", S("Phase", "None", phase, T0.AddSeconds(30 * i)))).ToArray()));
+            host.Adapter.Drop("omnia.scatsadapter.signalgroups", "MeasurementCollection", Items(Green(Soon())));
+            host.Received("POST", "events");
+            var interstage = host.Received("POST", "interstage").Count;
+
+            files.ToList().ForEach(file => File.WriteAllText(file, "[ {"));
+            Thread.Sleep(500);
+            host.Adapter.Drop("omnia.scatsadapter.signalgroups", "MeasurementCollection", Items(Green(Soon())));
+
+            Assert.Equal(2, host.Received("POST", "events", 2).Count);
+            Assert.True(host.Received("POST", "interstage", interstage + 2).Count >= interstage + 2);
+            Directory.Delete(data, true);
         }
 
         [Fact]

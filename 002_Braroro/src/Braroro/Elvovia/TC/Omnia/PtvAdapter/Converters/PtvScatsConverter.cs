@@ -121,8 +121,8 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
                     var ptvSignalGroups = LoadSignalGroups();
                     var ptvInterstageData = LoadInterstageData();
 
-                    // Stamped before the cache is built; a loader that failed returns default, so
-                    // the cache can hold null tables until expiry or the next file change.
+                    // Stamped before the cache is built; a lookup file that fails to load keeps the
+                    // table loaded before (null at the first load) until expiry or the next change.
                     LastLoadTimeStamp = Clock.Now;
 
                     cache = new CacheRepository
@@ -206,7 +206,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
                 var ptvAssets = serializer.DeserializeFile<List<ControllerPtvAsset>>(config.PtvControllerLookUpTablePath);
 
                 // A repeated ScatsControllerId or PtvControllerId in the file throws, is logged,
-                // and leaves both controller tables null.
+                // and keeps the controller tables loaded before (none at the first load).
                 var scatsToPtvControllers = ptvAssets.ToDictionary(x => x.ScatsControllerId, x => (IExternalAsset)x);
                 var ptvToScatsControllers = ptvAssets.ToDictionary(x => x.PtvControllerId, x => x.ScatsControllerId);
 
@@ -219,7 +219,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
                 Logger.Error($"Error while load controllers file '{config.PtvControllerLookUpTablePath}'. {ex.Message}", ex);
             }
 
-            return default;
+            return (cache?.ToPtvAssets.GetOrDefault(ExternalAssetType.Controller), cache?.FromPtvAssets.GetOrDefault(ExternalAssetType.Controller));
         }
 
         private Dictionary<string, IExternalAsset> LoadSignalGroups()
@@ -237,7 +237,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
                 Logger.Error($"Error while load signal groups file '{config.PtvSignalGroupLookUpTablePath}'. {ex.Message}", ex);
             }
 
-            return default;
+            return cache?.ToPtvAssets.GetOrDefault(ExternalAssetType.SignalGroup);
         }
 
         private Dictionary<int, List<ControllerToPtvInterstageData>> LoadInterstageData()
@@ -257,7 +257,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
                 Logger.Error($"Error while load interstage data  file '{config.ControllerToInterstageLookUpTablePath}'. {ex.Message}", ex);
             }
 
-            return default;
+            return cache?.ToPtvInterstageData;
         }
 
         private void PreparationForLoad(string url, IFileSystemWatcher watcher)
@@ -318,8 +318,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
             {
                 Logger.Info($"Loading file: {e.FullPath}");
                 signalGroupFileWatcher.EnableRaisingEvents = false;
-                // A failed load stores null for signal groups, so later GetExternalAsset calls for
-                // signal groups fail the NotNull check until a good file is read.
+                // A failed load keeps the signal groups loaded before.
                 Cache.ToPtvAssets.AddOrUpdate(ExternalAssetType.SignalGroup, LoadSignalGroups());
             }
             catch (Exception ex)
@@ -345,8 +344,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
             {
                 Logger.Info($"Loading file: {e.FullPath}");
                 interstageFileWatcher.EnableRaisingEvents = false;
-                // Replaces the whole interstage table; on failure it becomes null and
-                // GetInterstageData then throws.
+                // Replaces the whole interstage table; a failed load keeps the one loaded before.
                 Cache.ToPtvInterstageData = LoadInterstageData();
             }
             catch (Exception ex)
