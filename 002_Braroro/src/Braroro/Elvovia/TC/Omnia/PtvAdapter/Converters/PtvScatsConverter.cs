@@ -102,7 +102,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
             lock (lockObj)
             {
                 // Points each watcher at the directory and file name of its table; this runs on
-                // every load, so Deleted gains another OnFileDelete subscription each time.
+                // every load, so OnFileDelete is removed before it is added again.
                 PreparationForLoad(config.PtvControllerLookUpTablePath, controllerFileWatcher);
                 PreparationForLoad(config.PtvSignalGroupLookUpTablePath, signalGroupFileWatcher);
                 PreparationForLoad(config.ControllerToInterstageLookUpTablePath, interstageFileWatcher);
@@ -183,11 +183,10 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
                                               })
                                               .ToList();
 
-                // ToDictionary throws on a duplicate key, so two detectors with the same system
-                // and external id, or the same simulation detector id, fail the whole detector
-                // table and it becomes null.
-                var scatsToPtvDetectors = ptvDetectors.ToDictionary(x => GetKey(x.SystemUid, x.DetectorId), x => (IExternalAsset)x);
-                var ptvToScatsDetectors = ptvDetectors.ToDictionary(x => x.PtvDetectorId, x => GetKey(x.SystemUid, x.DetectorId));
+                // Of two detectors with the same system and external id, or the same simulation
+                // detector id, only the first is mapped in that direction.
+                var scatsToPtvDetectors = ptvDetectors.DistinctBy(x => GetKey(x.SystemUid, x.DetectorId)).ToDictionary(x => GetKey(x.SystemUid, x.DetectorId), x => (IExternalAsset)x);
+                var ptvToScatsDetectors = ptvDetectors.DistinctBy(x => x.PtvDetectorId).ToDictionary(x => x.PtvDetectorId, x => GetKey(x.SystemUid, x.DetectorId));
                 return (scatsToPtvDetectors, ptvToScatsDetectors);
             }
             catch (Exception ex)
@@ -264,6 +263,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
         {
             watcher.Filter = fileHelper.GetFileName(url);
             watcher.Path = fileHelper.GetDirectoryName(url);
+            watcher.Deleted -= OnFileDelete;
             watcher.Deleted += OnFileDelete;
         }
 
@@ -374,8 +374,10 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
             {
                 controllerFileWatcher.Changed -= OnFileChangedController;
                 signalGroupFileWatcher.Changed -= OnFileChangedSignal;
+                interstageFileWatcher.Changed -= OnFileChangedInterstage;
                 controllerFileWatcher.Deleted -= OnFileDelete;
                 signalGroupFileWatcher.Deleted -= OnFileDelete;
+                interstageFileWatcher.Deleted -= OnFileDelete;
                 cache?.FromPtvAssets?.Clear();
                 cache?.ToPtvAssets?.Clear();
                 cache?.ToPtvInterstageData?.Clear();
