@@ -1,11 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml;
+using Braroro.Elvovia.TC.Libs.Abstractions.ServiceHosting;
+using Braroro.Elvovia.TC.Libs.DataModels;
+using Braroro.Elvovia.TC.Libs.Messaging;
 using Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters.DataModel;
+using Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks;
 using Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace Program.Tests.PtvAdapter
@@ -54,6 +60,40 @@ namespace Program.Tests.PtvAdapter
                 "GH789IJ,2026-01-01T10:00:00Z,9.19,45.4642\n",
             }, pushes.Select(Body));
             Assert.Contains("Content-Type: text/csv", pushes[0]);
+        }
+
+        /// <summary>A broker whose messages the test hands to the subscriber itself, so that a handler's exception reaches the test.</summary>
+        private sealed class Broker : IMessageBroker
+        {
+            public string Name { get; set; }
+
+            public bool Subscribed { get; private set; }
+
+            public event EventHandler<MessageEventArgs> MessageReceived;
+
+            public void Subscribe(IEnumerable<string> queues) => Subscribed = true;
+
+            public bool Send(string topic, IMessage message) => true;
+
+            public void Raise(IMessage message) => MessageReceived?.Invoke(this, new MessageEventArgs("queue", message));
+
+            public void Dispose()
+            {
+            }
+        }
+
+        [Theory]
+        [InlineData(typeof(AnprSenderTask), "ANPRSenderTask", "platetags")]
+        [InlineData(typeof(StageTimingTask), "StageTimingTask", "events")]
+        public void AMessageOfAnotherTypeIsIgnored(Type type, string task, string path)
+        {
+            using var host = Start(task, path);
+            var broker = new Broker();
+            using var service = (HostedServiceBase)ActivatorUtilities.CreateInstance(host.Adapter.Host.Services, type, broker);
+            service.StartAsync(default);
+            ServiceHost.Wait(() => broker.Subscribed);
+
+            Assert.Null(Record.Exception(() => broker.Raise(new MeasurementMatrixCollection())));
         }
 
         [Fact]

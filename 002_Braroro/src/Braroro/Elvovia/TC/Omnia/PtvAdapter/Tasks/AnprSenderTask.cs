@@ -62,7 +62,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
             // Only raw measurements with at least one VehicleId sample are kept, and only their
             // VehicleId samples become LicensePlateSample rows.
             repository.AddRange(message
-                .Items?.Where(x => x.Type == MeasurementType.Raw &&
+                ?.Items?.Where(x => x.Type == MeasurementType.Raw &&
                                    x.Samples != null &&
                                    x.Samples.Any(s => s.Type.Type == SampleType.VehicleId))
                 .Select(m => (AssetInfo: GetAsset(m.AssociatedAsset), Samples: m.Samples.Where(s => s.Type.Type == SampleType.VehicleId)))
@@ -81,7 +81,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                     TimeStamp = s.SampleTime,
                     Tag = s.Value.ToString()
                 }))
-                .ToArray());
+                .ToArray() ?? Array.Empty<LicensePlateSample>());
         }
 
         protected override void OnTimerElapsed(object state)

@@ -100,9 +100,9 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
 
         private void ProcessMessage(MeasurementCollection message)
         {
-            // Only green-share samples of signal-group measurements are kept; items or sample
-            // lists that are null yield no samples rather than an exception.
-            var newSamples = message.Items
+            // Only green-share samples of signal-group measurements are kept; a null message,
+            // items or sample lists yield no samples rather than an exception.
+            var newSamples = message?.Items
                 ?.Where(m => m.Type == MeasurementType.SignalGroup && m.Samples != null)
                 .SelectMany(m => m.Samples.Where(s => s.Type.Type == SampleType.GreenShare)
                     .Select(s => new GreenPercentageSample { AssociatedAsset = m.AssociatedAsset, SampleTime = s.SampleTime, Type = s.Type.Type, Value = s.Value.GetBytes() }));
