@@ -91,10 +91,9 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
 
             // Samples at or before maxSampleTime are dropped whether or not they were sent or the
             // push succeeded, so a failed push is not retried on a later tick. Samples newer than
-            // the window stay for the next tick. The cache is swapped for a new dictionary rather
-            // than edited in place, so a message arriving between the filter and the swap can be
-            // lost.
-            this.measurementsToStore = this.measurementsToStore.Where(pair => pair.Value.SampleTime > maxSampleTime).ToConcurrentDictionary(pair => pair.Key, pair => pair.Value);
+            // the window stay for the next tick. They are removed in place, each only while it is
+            // still the asset's sample, so a message arriving meanwhile is kept.
+            this.measurementsToStore.Where(pair => pair.Value.SampleTime <= maxSampleTime).ForEachItem(pair => this.measurementsToStore.TryRemove(pair));
         }
 
 
