@@ -202,6 +202,8 @@ namespace Program.Tests.PtvAdapter
             Assert.Matches("<LocationUsed type=\"Street\" />(.|\n)*<trafficElement xsi:type=\"StreetTraffic\" [^>]* sped=\"42.5\" accu=\"90\" strt=\"1234\" fsnd=\"55\"", street);
             var detector = Assert.Single(pushes, p => p.Contains("provider=\"SCATS\""));
             Assert.Matches("<LocationUsed type=\"Detector\" />(.|\n)*<trafficElement xsi:type=\"DetectorTraffic\" [^>]* sped=\"37\" accu=\"90\" code=\"5021\"", detector);
+            // Both models of a tick carry the same publication time.
+            Assert.Equal(Regex.Match(street, "publicationTime=\"[^\"]+\"").Value, Regex.Match(detector, "publicationTime=\"[^\"]+\"").Value);
             var logged = string.Concat(Directory.GetFiles(Path.GetDirectoryName(log)).Select(File.ReadAllText));
             Directory.Delete(Path.GetDirectoryName(log), true);
             Assert.Contains("strt=\"1234\"", logged);

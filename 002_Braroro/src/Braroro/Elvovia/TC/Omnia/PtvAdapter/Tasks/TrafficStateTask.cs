@@ -336,6 +336,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                     },
                     new MeasuredPublication
                     {
+                        publicationTime = creationTime,
                         MetaInfo = new _PayloadPublicationMetaInfo
                         {
                             LocationUsed = new LocationUsedTDE
