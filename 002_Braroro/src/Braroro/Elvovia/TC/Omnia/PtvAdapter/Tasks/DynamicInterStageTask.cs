@@ -77,26 +77,29 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
             }
 
             // Only status measurements carrying a phase sample for a known asset are kept;
-            // anything else could not be mapped to a controller Id.
-            m.Where(m =>
-                m.Type == MeasurementType.Status &&
-                m.Samples != null &&
-                m.Samples.Any(s => s.Type.Type == SampleType.Phase) &&
-                statusMap.Asset.Exists(m.AssociatedAsset)
-            ).ForEachItem(m =>
-                controllerCycleData.GetOrAdd(statusMap.Asset.Get(m.AssociatedAsset).Id, key => new List<ControllerCycle>()).Add(
-                    new ControllerCycle
-                    {
-                        Phase = m.GetSampleValue<int>(SampleType.Phase),
-                        StatusTime = m.GetSampleTime(),
-                        CycleLen = m.GetSampleValue<int>(SampleType.Cycle)
-                    }
-                )
-            );
+            // anything else could not be mapped to a controller Id. The lists are changed under
+            // the same lock the timer reads and trims them under.
+            lock (controllerCycleData)
+                m.Where(m =>
+                    m.Type == MeasurementType.Status &&
+                    m.Samples != null &&
+                    m.Samples.Any(s => s.Type.Type == SampleType.Phase) &&
+                    statusMap.Asset.Exists(m.AssociatedAsset)
+                ).ForEachItem(m =>
+                    controllerCycleData.GetOrAdd(statusMap.Asset.Get(m.AssociatedAsset).Id, key => new List<ControllerCycle>()).Add(
+                        new ControllerCycle
+                        {
+                            Phase = m.GetSampleValue<int>(SampleType.Phase),
+                            StatusTime = m.GetSampleTime(),
+                            CycleLen = m.GetSampleValue<int>(SampleType.Cycle)
+                        }
+                    )
+                );
         }
 
         protected override void OnTimerElapsed(object? state)
         {
+            lock (controllerCycleData)
             foreach (var item in controllerCycleData)
             {
                 // Statuses are sorted newest first so GetLastCyle can walk back from the latest
@@ -110,13 +113,13 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                     continue;
                 }
 
-                // Controllers without interstage mapping keep their statuses, and they are not
-                // trimmed here because of the continue below.
+                // Controllers without interstage mapping keep their statuses, trimmed as below.
                 var controllerData = ptvScatsConverter.GetInterstageData<ControllerToPtvInterstageData>(item.Key);
 
                 if (controllerData == null)
                 {
                     Logger.Info($"Skipp Controller {item.Key}. Not found");
+                    item.Value.RemoveAll(d => d.StatusTime < lastCyle.Max(c => c.StatusTime).AddMinutes(-config.TotalMinutesToCleanOldData));
                     continue;
                 }
                 else
