@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using Braroro.Elvovia.TC.Libs.Abstractions;
@@ -74,13 +75,13 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
 			// First minus last is newest minus oldest, e.g. 10:01:30 and 10:00:00 give a 90 s
 			// cycle. A zero cycle makes the modulo below NaN.
 			var cycleTime = (source.First().StatusTime - source.Last().StatusTime).TotalSeconds;
-			xmlDocument.GetElementsByTagName("cycleTime")[0].InnerText = cycleTime.ToString();
+			xmlDocument.GetElementsByTagName("cycleTime")[0].InnerText = cycleTime.ToString(CultureInfo.InvariantCulture);
 
 			var epoch = source.Max(c => c.StatusTime) - new DateTime(1970, 1, 1);
 			// Offset is seconds since the Unix epoch of the newest sample modulo the cycle length,
 			// e.g. 1000 s into a 90 s cycle gives 10.
 			var offset = epoch.TotalSeconds % cycleTime;
-			xmlDocument.GetElementsByTagName("offset")[0].InnerText = offset.ToString();
+			xmlDocument.GetElementsByTagName("offset")[0].InnerText = offset.ToString(CultureInfo.InvariantCulture);
 
 			var signalOperatorActionXmlElement = (XmlElement) xmlDocument.GetElementsByTagName("signalOperatorAction", "*")[0];
 			// The id includes the epoch seconds so each pushed cycle gets a distinct id.
@@ -115,7 +116,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
 				greenIntervalTimingXmlElement.AppendChild(signalizationObjectIdXmlElement);
 
 				var greenStartTimeXmlElement = xmlDocument.CreateElement("greenStartTime");
-				greenStartTimeXmlElement.InnerText = greenStartTime.ToString();
+				greenStartTimeXmlElement.InnerText = greenStartTime.ToString(CultureInfo.InvariantCulture);
 				greenIntervalTimingXmlElement.AppendChild(greenStartTimeXmlElement);
 			}
 
