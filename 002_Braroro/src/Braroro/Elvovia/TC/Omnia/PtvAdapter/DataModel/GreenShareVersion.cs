@@ -26,9 +26,8 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.DataModel
                 return true;
             }
 
-            // With a null other, the null-conditional yields null on both sides, so this is true
-            // only when both ids here are null too; otherwise false.
-            return ControllerId == other?.ControllerId && SignalGroupId == other?.SignalGroupId;
+            // An instance never equals null, whatever its ids.
+            return other is not null && ControllerId == other.ControllerId && SignalGroupId == other.SignalGroupId;
         }
 
         public override bool Equals(object obj)
