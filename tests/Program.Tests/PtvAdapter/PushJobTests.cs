@@ -1,10 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Xml;
+using Braroro.Elvovia.TC.Libs.Abstractions.ServiceHosting;
+using Braroro.Elvovia.TC.Libs.DataModels;
+using Braroro.Elvovia.TC.Libs.Messaging;
 using Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters.DataModel;
+using Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks;
 using Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace Program.Tests.PtvAdapter
@@ -53,6 +60,40 @@ namespace Program.Tests.PtvAdapter
                 "GH789IJ,2026-01-01T10:00:00Z,9.19,45.4642\n",
             }, pushes.Select(Body));
             Assert.Contains("Content-Type: text/csv", pushes[0]);
+        }
+
+        /// <summary>A broker whose messages the test hands to the subscriber itself, so that a handler's exception reaches the test.</summary>
+        private sealed class Broker : IMessageBroker
+        {
+            public string Name { get; set; }
+
+            public bool Subscribed { get; private set; }
+
+            public event EventHandler<MessageEventArgs> MessageReceived;
+
+            public void Subscribe(IEnumerable<string> queues) => Subscribed = true;
+
+            public bool Send(string topic, IMessage message) => true;
+
+            public void Raise(IMessage message) => MessageReceived?.Invoke(this, new MessageEventArgs("queue", message));
+
+            public void Dispose()
+            {
+            }
+        }
+
+        [Theory]
+        [InlineData(typeof(AnprSenderTask), "ANPRSenderTask", "platetags")]
+        [InlineData(typeof(StageTimingTask), "StageTimingTask", "events")]
+        public void AMessageOfAnotherTypeIsIgnored(Type type, string task, string path)
+        {
+            using var host = Start(task, path);
+            var broker = new Broker();
+            using var service = (HostedServiceBase)ActivatorUtilities.CreateInstance(host.Adapter.Host.Services, type, broker);
+            service.StartAsync(default);
+            ServiceHost.Wait(() => broker.Subscribed);
+
+            Assert.Null(Record.Exception(() => broker.Raise(new MeasurementMatrixCollection())));
         }
 
         [Fact]
@@ -116,6 +157,32 @@ namespace Program.Tests.PtvAdapter
         }
 
         [Fact]
+        public void ALookupFileThatFailsToReloadKeepsTheTablesLoadedBefore()
+        {
+            var data = Directory.CreateTempSubdirectory("lookups").FullName;
+            var files = new[] { "PtvControllers", "PtvSignalGroups", "ControllerToInterstage" }.Select(name => Path.Combine(data, name + ".json")).ToArray();
+            files.ToList().ForEach(file => File.Copy(Path.Combine(AdapterHost.AdapterFolder(), "Data", Path.GetFileName(file)), file));
+            using var host = Start("StageTimingTask", "events", ("StageTimingTask:Timer:Interval", "00:00:04"),
+                ("DynamicInterStageTask:Enabled", "true"), ("DynamicInterStageTask:Timer:Interval", "00:00:01"), ("DynamicInterStageTask:Timer:OffSet", "00:00:00"),
+                ("PtvScatsConverter:PtvControllerLookUpTablePath", files[0]), ("PtvScatsConverter:PtvSignalGroupLookUpTablePath", files[1]),
+                ("PtvScatsConverter:ControllerToInterstageLookUpTablePath", files[2]));
+            host.Respond("POST", "interstage", "OK");
+            object Green(DateTime time) => M("SG-1001-1", "SignalGroup", S("GreenShare", "Percent", 45.5, time));
+            host.Adapter.Drop("omnia.scatsadapter.status", "MeasurementCollection", Items(new[] { 1, 2, 3, 1 }.Select((phase, i) => M("CTRL-6001", "Status", S("Phase", "None", phase, T0.AddSeconds(30 * i)))).ToArray()));
+            host.Adapter.Drop("omnia.scatsadapter.signalgroups", "MeasurementCollection", Items(Green(Soon())));
+            host.Received("POST", "events");
+            var interstage = host.Received("POST", "interstage").Count;
+
+            files.ToList().ForEach(file => File.WriteAllText(file, "[ {"));
+            Thread.Sleep(500);
+            host.Adapter.Drop("omnia.scatsadapter.signalgroups", "MeasurementCollection", Items(Green(Soon())));
+
+            Assert.Equal(2, host.Received("POST", "events", 2).Count);
+            Assert.True(host.Received("POST", "interstage", interstage + 2).Count >= interstage + 2);
+            Directory.Delete(data, true);
+        }
+
+        [Fact]
         public void TrafficStatePushesArcsAsStreetsAndDetectorsByTheirPtvCode()
         {
             var log = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "state-{0}.xml");
@@ -135,6 +202,8 @@ namespace Program.Tests.PtvAdapter
             Assert.Matches("<LocationUsed type=\"Street\" />(.|\n)*<trafficElement xsi:type=\"StreetTraffic\" [^>]* sped=\"42.5\" accu=\"90\" strt=\"1234\" fsnd=\"55\"", street);
             var detector = Assert.Single(pushes, p => p.Contains("provider=\"SCATS\""));
             Assert.Matches("<LocationUsed type=\"Detector\" />(.|\n)*<trafficElement xsi:type=\"DetectorTraffic\" [^>]* sped=\"37\" accu=\"90\" code=\"5021\"", detector);
+            // Both models of a tick carry the same publication time.
+            Assert.Equal(Regex.Match(street, "publicationTime=\"[^\"]+\"").Value, Regex.Match(detector, "publicationTime=\"[^\"]+\"").Value);
             var logged = string.Concat(Directory.GetFiles(Path.GetDirectoryName(log)).Select(File.ReadAllText));
             Directory.Delete(Path.GetDirectoryName(log), true);
             Assert.Contains("strt=\"1234\"", logged);

@@ -91,18 +91,17 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
 
             // Samples at or before maxSampleTime are dropped whether or not they were sent or the
             // push succeeded, so a failed push is not retried on a later tick. Samples newer than
-            // the window stay for the next tick. The cache is swapped for a new dictionary rather
-            // than edited in place, so a message arriving between the filter and the swap can be
-            // lost.
-            this.measurementsToStore = this.measurementsToStore.Where(pair => pair.Value.SampleTime > maxSampleTime).ToConcurrentDictionary(pair => pair.Key, pair => pair.Value);
+            // the window stay for the next tick. They are removed in place, each only while it is
+            // still the asset's sample, so a message arriving meanwhile is kept.
+            this.measurementsToStore.Where(pair => pair.Value.SampleTime <= maxSampleTime).ForEachItem(pair => this.measurementsToStore.TryRemove(pair));
         }
 
 
         private void ProcessMessage(MeasurementCollection message)
         {
-            // Only green-share samples of signal-group measurements are kept; items or sample
-            // lists that are null yield no samples rather than an exception.
-            var newSamples = message.Items
+            // Only green-share samples of signal-group measurements are kept; a null message,
+            // items or sample lists yield no samples rather than an exception.
+            var newSamples = message?.Items
                 ?.Where(m => m.Type == MeasurementType.SignalGroup && m.Samples != null)
                 .SelectMany(m => m.Samples.Where(s => s.Type.Type == SampleType.GreenShare)
                     .Select(s => new GreenPercentageSample { AssociatedAsset = m.AssociatedAsset, SampleTime = s.SampleTime, Type = s.Type.Type, Value = s.Value.GetBytes() }));
