@@ -10,8 +10,8 @@ using System.Threading.Tasks;
 namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.WorkerCache
 {
     /// <summary>
-    /// Caches detection units keyed by Id as a string, and traffic detectors grouped by their own
-    /// Id, both loaded lazily from the status map on first access.
+    /// Caches detection units keyed by Id as a string, and traffic detectors grouped by the Id of
+    /// their detection unit, both loaded lazily from the status map on first access.
     /// </summary>
     public class DetectorsCache : IDetectorsCache
     {
@@ -25,17 +25,20 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.WorkerCache
         /// </summary>
         private Dictionary<string, Asset> DetectionUnits
         {
-            get => detectionUnits ?? (detectionUnits = LoadDetectionUnits());
+            get => detectionUnits?.Count > 0 ? detectionUnits : LoadDetectionUnits();
         }
 
         private ConcurrentDictionary<int, Asset[]> TrafficDetectors
         {
             // Blocks the caller until the asynchronous load finishes. Task.Run moves the load off
-            // the caller's synchronization context before waiting.
-            get => trafficDetectors ?? (trafficDetectors = Task.Run(() => LoadTrafficDetectorsAsync()).Result);
+            // the caller's synchronization context before waiting. The load caches only a
+            // successful result, so an empty or failed one is tried again on the next read.
+            get => trafficDetectors ?? Task.Run(() => LoadTrafficDetectorsAsync()).Result;
         }
 
         private readonly object lockObj = new object();
+        // The load takes its own lock: a caller holding lockObj waits for it on another thread.
+        private readonly object trafficDetectorsLock = new object();
 
         public DetectorsCache(IStatusMap statusMap)
         {
@@ -44,14 +47,8 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.WorkerCache
 
         public Asset GetDetectorUnit(string ipAddress)
         {
-            // Keys are detection unit Ids as strings, so a lookup by address only matches a key
-            // with that text.
-            if (!DetectionUnits.TryGetValue(ipAddress, out var value))
-            {
-                return null;
-            }
-
-            return value;
+            // A unit's IP address is its ExternalId; the keys are the units' Ids.
+            return DetectionUnits.Values.FirstOrDefault(asset => asset.ExternalId == ipAddress);
         }
 
         public Asset GetDetectorUnitById(int id)
@@ -104,7 +101,7 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.WorkerCache
 
         public (string IpAddress, Asset DetectionUnit)[] GetDetectionUnits()
         {
-            return DetectionUnits.Select(a => ((string IpAddress, Asset DetectionUnit))(a.Key, a.Value)).ToArray();
+            return DetectionUnits.Select(a => ((string IpAddress, Asset DetectionUnit))(a.Value.ExternalId, a.Value)).ToArray();
         }
 
         public Asset GetAssociatedDetector(int id, string code)
@@ -114,9 +111,8 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.WorkerCache
                 return null;
             }
 
-            // Compares codes case-insensitively. A null Code on a detector, or a null code
-            // argument, throws here.
-            return detectors.FirstOrDefault(d => d.Code.ToUpperInvariant() == code.ToUpperInvariant());
+            // Compares codes case-insensitively.
+            return detectors.FirstOrDefault(d => string.Equals(d.Code, code, StringComparison.OrdinalIgnoreCase));
         }
 
         public Asset[] GetAssociatedDetectors(int id)
@@ -176,9 +172,8 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.WorkerCache
                         return new Dictionary<string, Asset>();
                     }
 
-                    // Two units with the same Id make ToDictionary throw, and the catch below then
-                    // caches an empty dictionary.
-                    detectionUnits = units.ToDictionary(asset => asset.Id.ToString(), asset => asset);
+                    // Of two units with the same Id, the first is kept.
+                    detectionUnits = units.GroupBy(asset => asset.Id.ToString()).ToDictionary(g => g.Key, g => g.First());
 
                     Logger.Info($"Loaded {detectionUnits.Count} detection units from status map.");
                 }
@@ -198,13 +193,13 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.WorkerCache
             {
                 return TrafficDetectors.Values
                     .SelectMany(detectors => detectors)
-                    .FirstOrDefault(detector => detector.Uid.ToLowerInvariant() == AssociatedAsset.ToLowerInvariant());
+                    .FirstOrDefault(detector => string.Equals(detector.Uid, AssociatedAsset, StringComparison.OrdinalIgnoreCase));
             }
         }
 
         public async Task<ConcurrentDictionary<int, Asset[]>> LoadTrafficDetectorsAsync()
         {
-            lock (lockObj)
+            lock (trafficDetectorsLock)
             {
                 // Reuses the cache only when it holds more than 100 groups. A smaller set is
                 // reloaded on every call.
@@ -238,18 +233,20 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.WorkerCache
                     }
                 }
 
-                // Detectors are grouped by their own Id, so each key normally holds a single
-                // detector.
+                // Detectors are grouped by their "detectionunitid" parameter; those without a unit
+                // go under 0.
                 var groupedDetectors = new ConcurrentDictionary<int, Asset[]>(
                     detectors
-                        .GroupBy(d => d.Id)
+                        .GroupBy(d => int.TryParse(
+                            d.Parameters.FirstOrDefault(p => string.Equals(p.Key, "detectionunitid", StringComparison.OrdinalIgnoreCase))?.Value?.ToString(),
+                            out var unitId) ? unitId : 0)
                         .ToDictionary(
                             g => g.Key,
                             g => g.ToArray()
                         )
                 );
 
-                lock (lockObj)
+                lock (trafficDetectorsLock)
                 {
                     trafficDetectors = groupedDetectors;
                     Logger.Debug("Cached traffic detectors updated.");

@@ -8,9 +8,11 @@ using Braroro.Elvovia.Libs.Serialization;
 using Braroro.Elvovia.TC.Libs.DataLayer.Plausability;
 using Braroro.Elvovia.TC.Libs.DataModels;
 using Braroro.Elvovia.TC.Libs.DataModels.Plausability;
+using Braroro.Elvovia.TC.Libs.StatusMap;
 using Braroro.Elvovia.TC.Omnia.MeasurementExtension;
 using Braroro.Elvovia.TC.Omnia.MeasurementExtension.BusinessLogic;
 using Braroro.Elvovia.TC.Omnia.MeasurementExtension.Tasks;
+using Braroro.Elvovia.TC.Omnia.MeasurementExtension.WorkerCache;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
@@ -34,17 +36,18 @@ namespace Program.Tests.MeasurementExtension
         {
             Assets = new object[]
             {
-                new { Id = 100, Uid = "DU-100", Type = "DetectionUnit" },
+                new { Id = 100, Uid = "DU-100", ExternalId = "10.0.0.100", Type = "DetectionUnit" },
                 new
                 {
                     Id = 101, Uid = "DET-101", Type = "TrafficDetector",
                     Parameters = new[]
                     {
+                        new { Key = "detectionunitid", Value = "100" },
                         new { Key = "PLS_FlowCapacity", Value = "1800" },
                         new { Key = "PLS_ConsecutiveZerosNumber", Value = "3" },
                     },
                 },
-                new { Id = 102, Uid = "DET-102", Type = "TrafficDetector" },
+                new { Id = 102, Uid = "DET-102", Code = "D102", Type = "TrafficDetector", Parameters = new[] { new { Key = "detectionunitid", Value = "100" } } },
                 new { Id = 103, Uid = "DET-103", Type = "TrafficDetector" },
                 new { Id = 104, Uid = "DET-104", Type = "TrafficDetector" },
             },
@@ -273,6 +276,72 @@ namespace Program.Tests.MeasurementExtension
             public bool ClosePlausability(PlausabilityData data) => true;
 
             public int SetPlausabilityGapAndConsecutiveZeros(string detectorIds) => Interlocked.Increment(ref Calls);
+        }
+
+        /// <summary>Runs a cache lookup, failing rather than hanging when it does not end.</summary>
+        private static T Soon<T>(Func<T> lookup)
+        {
+            var task = Task.Run(lookup);
+            Assert.True(task.Wait(TimeSpan.FromSeconds(10)), "The lookup does not end.");
+            return task.Result;
+        }
+
+        [Fact]
+        public void DetectorsCacheFindsAUnitByItsAddressAndItsDetectorsOnTheFirstLookup()
+        {
+            using var host = new ServiceHost(new DependencyFactory(), Settings(), StatusMap);
+            var cache = host.Host.Services.GetRequiredService<IDetectorsCache>();
+
+            Assert.Equal(new[] { "DET-101", "DET-102" }, Soon(() => cache.GetDetectionUnitDetectors(100)).Select(d => d.Uid).OrderBy(u => u));
+            Assert.Equal("DET-102", cache.GetAssociatedDetector(100, "d102")?.Uid);
+            Assert.Equal("DU-100", cache.GetDetectorUnit("10.0.0.100")?.Uid);
+        }
+
+        [Fact]
+        public void DetectorsCacheReadsAgainAfterAFailedReadAndKeepsOneOfTwoUnitsWithOneId()
+        {
+            using var host = new ServiceHost(new DependencyFactory(), Settings(), new
+            {
+                Assets = new object[]
+                {
+                    new { Id = 100, Uid = "DU-100", Type = "DetectionUnit" },
+                    new { Id = 100, Uid = "DU-100-OLD", Type = "DetectionUnit" },
+                    new { Id = 101, Uid = "DET-101", Type = "TrafficDetector" },
+                },
+            });
+            var statusMap = new FailingStatusMap(host.Host.Services.GetRequiredService<IStatusMap>()) { Down = true };
+            var cache = new DetectorsCache(statusMap);
+            Assert.Null(cache.GetDetectorUnitById(100));
+            Assert.Null(Soon(() => cache.GetDetectorByAssociatedAsset("DET-101")));
+
+            statusMap.Down = false;
+
+            Assert.Equal("DU-100", cache.GetDetectorUnitById(100)?.Uid);
+            Assert.Equal(101, Soon(() => cache.GetDetectorByAssociatedAsset("DET-101"))?.Id);
+        }
+
+        /// <summary>A status map whose reads fail while it is down.</summary>
+        private sealed class FailingStatusMap : IStatusMap, IAssetProvider
+        {
+            private readonly IStatusMap statusMap;
+
+            public FailingStatusMap(IStatusMap statusMap) => this.statusMap = statusMap;
+
+            public bool Down;
+
+            public IAssetProvider Asset => this;
+
+            public IArcProvider Arc => statusMap.Arc;
+
+            public Asset Get(string uid) => statusMap.Asset.Get(uid);
+
+            public Asset Get(AssetExternalKey key) => statusMap.Asset.Get(key);
+
+            public bool TryGet(string uid, out Asset asset) => statusMap.Asset.TryGet(uid, out asset);
+
+            public bool Exists(string uid) => statusMap.Asset.Exists(uid);
+
+            public IEnumerable<Asset> GetAll(AssetType type) => Down ? throw new IOException("The status map is down.") : statusMap.Asset.GetAll(type);
         }
 
         [Theory]
