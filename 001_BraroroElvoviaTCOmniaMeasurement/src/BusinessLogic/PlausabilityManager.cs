@@ -110,7 +110,7 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.BusinessLogic
                     {
                         // A measurement whose asset UID has no matching detector, including a null
                         // or empty UID, is discarded along with the failing ones.
-                        if (detectorsByUid.TryGetValue(measurement.AssociatedAsset, out var detector) &&
+                        if (detectorsByUid.TryGetValue(measurement.AssociatedAsset ?? "", out var detector) &&
                             ProcessPlausability(detector, measurement, openRecordsBag))
                         {
                             validMeasurements.Add(measurement);
@@ -220,7 +220,7 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.BusinessLogic
 
                 var flowValue = Convert.ToDouble(flow.Value);
 
-                if (flow.Origin.Type == DataSourceType.Calculated)
+                if (flow.Origin?.Type == DataSourceType.Calculated)
                 {
                     var cfgPeriod = taskPlausabilityConfig.ExpectedAggregationIntervalSeconds;
                     var cfgMaxPeriod = taskPlausabilityConfig.MaxMeasurementPeriodSeconds;
@@ -389,56 +389,58 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.BusinessLogic
             var now = Clock.Now.ToLocalTime();
             var isZeroReason = reasonId == 2;
 
-            // The dictionary is shared by parallel workers and is only read here. A newly inserted
-            // record is not added, so each measurement for the same detector without a prior
-            // record inserts its own record.
-            if (!openPlausData.TryGetValue(detectorId, out var existingRec))
+            // Parallel workers share the dictionary and its records, so one worker at a time looks
+            // up, stores or updates a record; a new record is stored for the next measurement.
+            lock (openPlausData)
             {
-                // No record yet, insert a new one
-                existingRec = new PlausabilityData
+                if (!openPlausData.TryGetValue(detectorId, out var existingRec))
                 {
-                    DetectorID = detectorId,
-                    ReasonID = reasonId,
-                    StartTime = now,
-                    LastUpdateTime = now,
-                    CountLastZeros = isZeroReason ? 1 : 0
-                };
-                plausabilityAgent.SetPlausability(existingRec);
-                Logger.Info($"[Detector {detectorId}] New plausibility record: {reasonId}");
-                return;
-            }
+                    // No record yet, insert a new one
+                    existingRec = new PlausabilityData
+                    {
+                        DetectorID = detectorId,
+                        ReasonID = reasonId,
+                        StartTime = now,
+                        LastUpdateTime = now,
+                        CountLastZeros = isZeroReason ? 1 : 0
+                    };
+                    openPlausData[detectorId] = existingRec;
+                    plausabilityAgent.SetPlausability(existingRec);
+                    Logger.Info($"[Detector {detectorId}] New plausibility record: {reasonId}");
+                    return;
+                }
 
-            // A change of reason closes the old record and starts a new one with a fresh start
-            // time. The zero count restarts at 1 for reason 2 and at 0 otherwise.
-            if (existingRec.ReasonID != reasonId)
-            {
-                // Close the old reason
-                plausabilityAgent.ClosePlausability(existingRec);
-
-                // Create a new record
-                existingRec = new PlausabilityData
+                // A change of reason closes the old record and starts a new one with a fresh start
+                // time. The zero count restarts at 1 for reason 2 and at 0 otherwise.
+                if (existingRec.ReasonID != reasonId)
                 {
-                    DetectorID = detectorId,
-                    ReasonID = reasonId,
-                    StartTime = now,
-                    LastUpdateTime = now,
-                    CountLastZeros = isZeroReason ? 1 : 0
-                };
-                plausabilityAgent.SetPlausability(existingRec);
-                Logger.Info($"[Detector {detectorId}] Reason changed to {reasonId}");
-                return;
-            }
+                    // Close the old reason
+                    plausabilityAgent.ClosePlausability(existingRec);
 
-            // Same reason - update time, count zeros for code=2
-            existingRec.LastUpdateTime = now;
-            if (isZeroReason)
-            {
-                // The shared record object is changed without a lock while other parallel workers
-                // may touch the same detector.
-                existingRec.CountLastZeros++;
+                    // Create a new record
+                    existingRec = new PlausabilityData
+                    {
+                        DetectorID = detectorId,
+                        ReasonID = reasonId,
+                        StartTime = now,
+                        LastUpdateTime = now,
+                        CountLastZeros = isZeroReason ? 1 : 0
+                    };
+                    openPlausData[detectorId] = existingRec;
+                    plausabilityAgent.SetPlausability(existingRec);
+                    Logger.Info($"[Detector {detectorId}] Reason changed to {reasonId}");
+                    return;
+                }
+
+                // Same reason - update time, count zeros for code=2
+                existingRec.LastUpdateTime = now;
+                if (isZeroReason)
+                {
+                    existingRec.CountLastZeros++;
+                }
+                plausabilityAgent.SetPlausability(existingRec);
+                Logger.Info($"[Detector {detectorId}] Updated plausibility record: {reasonId}");
             }
-            plausabilityAgent.SetPlausability(existingRec);
-            Logger.Info($"[Detector {detectorId}] Updated plausibility record: {reasonId}");
         }
 
 

@@ -232,6 +232,33 @@ namespace Program.Tests.MeasurementExtension
         }
 
         [Fact]
+        public async Task PlausibilityDropsAMeasurementWithoutAssetAndStillChecksTheOthers()
+        {
+            using var host = new ServiceHost(new DependencyFactory(), Settings(("TaskPlausability:Enabled", "true")), StatusMap);
+            var collection = Collection("DET-102", 3500, 10, 50);
+            collection.Items.Add(Collection(null, 600, 10, 50).Items[0]);
+
+            await host.Host.Services.GetRequiredService<IPlausabilityManager>().CheckPlausabilityAsync(collection);
+
+            Assert.Empty(collection.Items);
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]  // the samples keep no origin
+        public void PlausibilityChecksAMessageWithAMeasurementWithoutAssetOrSamplesWithoutOrigin(bool flowExtension)
+        {
+            using var host = Start(("TaskPlausability:Enabled", "true"), ("TrafficCountToTrafficFlowExtension:Enabled", flowExtension.ToString()));
+            var time = NewTime();
+            host.Drop(Queue, "MeasurementCollection", Collection(
+                M(null, time, samples: new[] { ("Flow", 600.0), ("Speed", 50.0) }),
+                M("DET-101", time, samples: new[] { ("Flow", 600.0), ("Speed", 50.0) }),
+                M("DET-102", time, samples: new[] { ("Flow", 5000.0), ("Speed", 50.0) })));
+
+            Assert.Equal(new[] { "DET-101" }, SentAssets(host));
+        }
+
+        [Fact]
         public void PlausibilityDropsImplausibleMeasurementsBeforeSending()
         {
             using var host = Start(("TaskPlausability:Enabled", "true"));
