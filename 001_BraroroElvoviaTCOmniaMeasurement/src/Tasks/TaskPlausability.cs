@@ -49,9 +49,9 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.Tasks
                     _isFirstRun = false;
                 }
                 Logger.Debug($"Applying plausability gap and consecutive zero detection...");
-                // This task is not awaited, so exceptions it raises do not reach the catch below.
-                // The completion log line can also appear before the work ends.
-                plausability.SetPlausabilityGapAndConsecutiveZerosAsync().ConfigureAwait(true);
+                // Waits here as well, so a failure reaches the catch below, the completion line
+                // follows the work, and the next tick waits for this one.
+                plausability.SetPlausabilityGapAndConsecutiveZerosAsync().GetAwaiter().GetResult();
 
                 Logger.Info($"Plausability task execution completed successfully.");
             }

@@ -292,9 +292,32 @@ namespace Program.Tests.MeasurementExtension
             Assert.InRange(agent.Calls, minimumCalls, enabled ? 4 : 0);
         }
 
+        [Fact]
+        public void ASlowGapProcedureDelaysTheNextTickInsteadOfRunningBesideIt()
+        {
+            var agent = new CountingAgent { CallMs = 3000 };
+            var builder = Host.CreateApplicationBuilder(new[] { "--contentRoot", Path.GetTempPath() });
+            builder.Configuration.AddInMemoryCollection(Settings(("TaskPlausability:Enabled", "true"),
+                ("TaskPlausability:Timer:Interval", "00:00:01"), ("GetFromMessageBroker:Enabled", "false"),
+                ("StatusMap:File", Path.Combine(Path.GetTempPath(), "none.json"))));
+            new DependencyFactory().Initialize(builder.Services, builder.Configuration);
+            builder.Services.AddSingleton<IPlausabilityAgent>(agent);
+            using var host = builder.Build();
+            host.Start();
+
+            Thread.Sleep(3500);
+            host.StopAsync().Wait();
+
+            // The start's run may overlap the first tick; ticks that did not wait would make three runs at once.
+            Assert.InRange(agent.MostAtOnce, 1, 2);
+        }
+
         private sealed class CountingAgent : IPlausabilityAgent
         {
             public int Calls;
+            public int CallMs;
+            public int MostAtOnce;
+            private int running;
 
             public IEnumerable<PlausabilityData> GetOpenPlausability(string detectorIds) => new PlausabilityData[0];
 
@@ -302,7 +325,18 @@ namespace Program.Tests.MeasurementExtension
 
             public bool ClosePlausability(PlausabilityData data) => true;
 
-            public int SetPlausabilityGapAndConsecutiveZeros(string detectorIds) => Interlocked.Increment(ref Calls);
+            public int SetPlausabilityGapAndConsecutiveZeros(string detectorIds)
+            {
+                var calls = Interlocked.Increment(ref Calls);
+                lock (this)
+                {
+                    MostAtOnce = Math.Max(MostAtOnce, ++running);
+                }
+
+                Thread.Sleep(CallMs);
+                Interlocked.Decrement(ref running);
+                return calls;
+            }
         }
 
         /// <summary>Runs a cache lookup, failing rather than hanging when it does not end.</summary>
