@@ -326,10 +326,11 @@ public class GetFromMessageBroker : HostedServiceBase
                 foreach (var sample in measurement.Samples)
                 {
                     // This overwrites the origin of every sample on every measurement, not only on
-                    // speed measurements.
+                    // speed measurements: the adapter's detectors are machines, as for the flow
+                    // samples added below.
                     sample.Origin = new DataSource
                     {
-                        Type = DataSourceType.Human,
+                        Type = DataSourceType.Machine,
                         Owner = owner
                     };
                 }

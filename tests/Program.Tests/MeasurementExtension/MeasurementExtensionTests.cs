@@ -124,7 +124,7 @@ namespace Program.Tests.MeasurementExtension
             var sent = host.Sent(Output).Single()["Message"]["Items"].Single();
 
             Assert.Equal("DET-101", (string)sent["AssociatedAsset"]);
-            Assert.Equal("Human", (string)sent["Samples"][0]["Origin"]["Type"]);
+            Assert.Equal("Machine", (string)sent["Samples"][0]["Origin"]["Type"]);
             Assert.Equal("city", (string)sent["Samples"][0]["Origin"]["Owner"]);
         }
 
