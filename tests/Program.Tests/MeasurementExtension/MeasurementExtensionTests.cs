@@ -277,6 +277,24 @@ namespace Program.Tests.MeasurementExtension
         public void GapAndZeroProcedureRunsAtStartAndOnEachTick(bool enabled, int minimumCalls)
         {
             var agent = new CountingAgent();
+            RunWithTickEverySecond(agent, enabled, 2500);
+
+            Assert.InRange(agent.Calls, minimumCalls, enabled ? 4 : 0);
+        }
+
+        [Fact]
+        public void ASlowGapProcedureDelaysTheNextTickInsteadOfRunningBesideIt()
+        {
+            var agent = new CountingAgent { CallMs = 3000 };
+            RunWithTickEverySecond(agent, true, 3500);
+
+            // The start's run may overlap the first tick; ticks that did not wait would make three runs at once.
+            Assert.InRange(agent.MostAtOnce, 1, 2);
+        }
+
+        /// <summary>Runs the service with the given database agent and a timer ticking every second, for a while.</summary>
+        private static void RunWithTickEverySecond(CountingAgent agent, bool enabled, int milliseconds)
+        {
             var builder = Host.CreateApplicationBuilder(new[] { "--contentRoot", Path.GetTempPath() });
             builder.Configuration.AddInMemoryCollection(Settings(("TaskPlausability:Enabled", enabled.ToString()),
                 ("TaskPlausability:Timer:Interval", "00:00:01"), ("GetFromMessageBroker:Enabled", "false"),
@@ -286,30 +304,8 @@ namespace Program.Tests.MeasurementExtension
             using var host = builder.Build();
             host.Start();
 
-            Thread.Sleep(2500);
+            Thread.Sleep(milliseconds);
             host.StopAsync().Wait();
-
-            Assert.InRange(agent.Calls, minimumCalls, enabled ? 4 : 0);
-        }
-
-        [Fact]
-        public void ASlowGapProcedureDelaysTheNextTickInsteadOfRunningBesideIt()
-        {
-            var agent = new CountingAgent { CallMs = 3000 };
-            var builder = Host.CreateApplicationBuilder(new[] { "--contentRoot", Path.GetTempPath() });
-            builder.Configuration.AddInMemoryCollection(Settings(("TaskPlausability:Enabled", "true"),
-                ("TaskPlausability:Timer:Interval", "00:00:01"), ("GetFromMessageBroker:Enabled", "false"),
-                ("StatusMap:File", Path.Combine(Path.GetTempPath(), "none.json"))));
-            new DependencyFactory().Initialize(builder.Services, builder.Configuration);
-            builder.Services.AddSingleton<IPlausabilityAgent>(agent);
-            using var host = builder.Build();
-            host.Start();
-
-            Thread.Sleep(3500);
-            host.StopAsync().Wait();
-
-            // The start's run may overlap the first tick; ticks that did not wait would make three runs at once.
-            Assert.InRange(agent.MostAtOnce, 1, 2);
         }
 
         private sealed class CountingAgent : IPlausabilityAgent
