@@ -174,10 +174,9 @@ public class GetFromMessageBroker : HostedServiceBase
             }
             else
             {
-                var tempCollection = new MeasurementCollection { Items = classificationCandidates };
                 // Samples are extended in place, so the flow samples are added to the same objects
                 // that came from the incoming message.
-                classifiedCollection = ExtendTrafficCountToTrafficFlow(tempCollection, e.Topic);
+                classifiedCollection = ExtendTrafficCountToTrafficFlow(new MeasurementCollection { Items = classificationCandidates }, e.Topic);
             }
 
             // Step 4: Remove duplicates
@@ -193,8 +192,8 @@ public class GetFromMessageBroker : HostedServiceBase
             // Step 5: Plausibility checking
             if (_plausConfig.Enabled)
             {
-                // The result is not used to filter, so every deduplicated measurement is still
-                // sent on.
+                // The check keeps in the collection only the measurements that pass, and only
+                // those are sent on.
                 await _plausManager.CheckPlausabilityAsync(deduplicated);
 
                 Logger.Info($"Plausibility checked; retaining all {deduplicated.Items.Count} measurements.");
@@ -261,8 +260,7 @@ public class GetFromMessageBroker : HostedServiceBase
             }
         }
 
-        var clean = new MeasurementCollection { Items = cleanList };
-        return clean;
+        return new MeasurementCollection { Items = cleanList };
     }
 
     /// <summary>

@@ -24,7 +24,7 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.BusinessLogic
 			try
 			{
 				// The relative path resolves against the process working directory.
-				var config = ((ISerializer<string>)serializer).DeserializeFile<BlockedDetectorsConfigDto>("blockedDetectors.json");
+				var config = serializer.DeserializeFile<BlockedDetectorsConfigDto>("blockedDetectors.json");
 				if (config?.Detectors != null)
 				{
 					return config.Detectors;

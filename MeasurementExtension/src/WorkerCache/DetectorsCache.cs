@@ -101,7 +101,7 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.WorkerCache
 
         public (string IpAddress, Asset DetectionUnit)[] GetDetectionUnits()
         {
-            return DetectionUnits.Select(a => ((string IpAddress, Asset DetectionUnit))(a.Value.ExternalId, a.Value)).ToArray();
+            return DetectionUnits.Select(a => (a.Value.ExternalId, a.Value)).ToArray();
         }
 
         public Asset GetAssociatedDetector(int id, string code)

@@ -6,7 +6,7 @@ namespace Braroro.Elvovia.TC.Omnia.MeasurementExtension.Config
 {
 	/// <summary>
 	/// The section name keeps the "Plausability" spelling, so it has to match the config key
-	/// exactly, not the file name.
+	/// exactly.
 	/// </summary>
 	[ConfigSection("TaskPlausability")]
 	public class TaskPlausabilityConfig : ITaskPlausabilityConfig
