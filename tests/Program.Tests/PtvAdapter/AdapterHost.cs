@@ -39,7 +39,7 @@ namespace Program.Tests.PtvAdapter
         }
 
         public static string AdapterFolder([CallerFilePath] string file = "")
-            => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "../../../002_Braroro"));
+            => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "../../../PtvAdapter"));
 
         public string StandInData { get; }
 
