@@ -21,7 +21,7 @@ namespace TelroNia
         private int activeField;
 
         public Scenario() {
-            this.activeField = ((int)(0));
+            this.activeField = 0;
         }
 
         /// <remarks/>
@@ -80,7 +80,7 @@ namespace TelroNia
 
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        [System.ComponentModel.DefaultValueAttribute(((int)(0)))]
+        [System.ComponentModel.DefaultValueAttribute(0)]
         public int active {
             get {
                 return this.activeField;

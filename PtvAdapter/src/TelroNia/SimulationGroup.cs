@@ -30,7 +30,7 @@ namespace TelroNia
 
         public SimulationGroup() {
             this.publicVisibilityField = true;
-            this.statusField = ((int)(0));
+            this.statusField = 0;
         }
 
         /// <remarks/>
@@ -112,7 +112,7 @@ namespace TelroNia
 
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        [System.ComponentModel.DefaultValueAttribute(((int)(0)))]
+        [System.ComponentModel.DefaultValueAttribute(0)]
         public int status {
             get {
                 return this.statusField;
