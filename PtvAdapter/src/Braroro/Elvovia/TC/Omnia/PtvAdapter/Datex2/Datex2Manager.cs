@@ -76,15 +76,13 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Datex2
                         throw new System.ArgumentException($"Skipping ControllerId: {plan.ControllerId} .SignalizationObjectID and Interstage duration not found in JSON mapping file");
                     }
 
-                    var interstageData = controllerInterstageData!;
-
-                    int signalizationObjectID = interstageData.SignalizationObjectID;
+                    int signalizationObjectID = controllerInterstageData.SignalizationObjectID;
                     // Green of the next phase starts its interstage before that phase's start
                     // time. Example: next phase starts at 30 with a 5 s interstage, giving 25; for
                     // the wrap step, cycle 90 minus 5 gives 85.
                     int greenStartTime = i < orderedPhaseData.Count ?
-                                         (orderedPhaseData[i].Item2 - interstageData.InterstageDuration) :
-                                         (record.cycleTime - interstageData.InterstageDuration);
+                                         (orderedPhaseData[i].Item2 - controllerInterstageData.InterstageDuration) :
+                                         (record.cycleTime - controllerInterstageData.InterstageDuration);
 
                     record.greenIntervalTiming[i - 1] = new Optima.GreenIntervalTiming
                     {
@@ -145,7 +143,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Datex2
 
         public Optima.D2LogicalModel ToSituationPublication(Optima.SituationRecord[] records, Optima.DynamicInterStageProgram[] controllerPlans)
         {
-            var logicalModel = new Optima.D2LogicalModel
+            return new Optima.D2LogicalModel
             {
                 exchange = new Optima.Exchange
                 {
@@ -185,8 +183,6 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Datex2
                                                      } : null
                 }
             };
-
-            return logicalModel;
         }
     }
 }

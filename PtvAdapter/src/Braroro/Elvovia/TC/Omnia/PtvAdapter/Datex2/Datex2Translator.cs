@@ -176,7 +176,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Datex2
 
         private static Optima.GroupOfLocations ToPoint(Libs.DataModels.SituationRecord src)
         {
-            Optima.Point pt = new Optima.Point
+            return new Optima.Point
             {
                 pointByCoordinates = new Optima.PointByCoordinates
                 {
@@ -187,12 +187,11 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Datex2
                     }
                 }
             };
-            return pt;
         }
 
         private Optima.GroupOfLocations ToLine( Libs.DataModels.SituationRecord src )
         {
-            var groupOfLocations = new Optima.NonOrderedLocationGroupByList
+            return new Optima.NonOrderedLocationGroupByList
             {
                 locationContainedInGroup = new Optima.Location[]
                 {
@@ -208,8 +207,6 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Datex2
                     }
                 },
             };
-
-            return groupOfLocations;
         }
 
         private static Optima.LaneEnum[] ToLaneType(string datexPhr)
