@@ -128,7 +128,7 @@ namespace Program.Tests.PtvAdapter
             var xml = new XmlDocument();
             xml.Load(Path.Combine(AdapterHost.AdapterFolder(), "Data/DynamicInterstage.xml"));
 
-            var cycle = statuses.OrderByDescending(c => c.StatusTime).GetLastCyle();
+            var cycle = statuses.OrderByDescending(c => c.StatusTime).GetLastCycle();
 
             Assert.Equal(length, cycle.Count);
             Assert.Equal(filled, length > 0 && cycle.GetXmlDocumentToPush(6001, xml, interstages));

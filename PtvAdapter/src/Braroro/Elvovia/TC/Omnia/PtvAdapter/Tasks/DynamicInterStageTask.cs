@@ -69,9 +69,9 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
 
         private void ProcessMessage(MeasurementCollection? message)
         {
-            var m = message?.Items;
+            var items = message?.Items;
 
-            if (m == null)
+            if (items == null)
             {
                 return;
             }
@@ -80,7 +80,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
             // anything else could not be mapped to a controller Id. The lists are changed under
             // the same lock the timer reads and trims them under.
             lock (controllerCycleData)
-                m.Where(m =>
+                items.Where(m =>
                     m.Type == MeasurementType.Status &&
                     m.Samples != null &&
                     m.Samples.Any(s => s.Type.Type == SampleType.Phase) &&
@@ -102,12 +102,12 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
             lock (controllerCycleData)
             foreach (var item in controllerCycleData)
             {
-                // Statuses are sorted newest first so GetLastCyle can walk back from the latest
+                // Statuses are sorted newest first so GetLastCycle can walk back from the latest
                 // stage; an empty result means no complete cycle yet and the data is kept for the
                 // next tick.
-                var lastCyle = item.Value.OrderByDescending(c => c.StatusTime).GetLastCyle();
+                var lastCycle = item.Value.OrderByDescending(c => c.StatusTime).GetLastCycle();
 
-                if (!lastCyle.Any())
+                if (!lastCycle.Any())
                 {
                     Logger.Trace($"Current incomplete cycle: {item.Value.ToString(", ")}");
                     continue;
@@ -119,7 +119,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                 if (controllerData == null)
                 {
                     Logger.Info($"Skipp Controller {item.Key}. Not found");
-                    item.Value.RemoveAll(d => d.StatusTime < lastCyle.Max(c => c.StatusTime).AddMinutes(-config.TotalMinutesToCleanOldData));
+                    item.Value.RemoveAll(d => d.StatusTime < lastCycle.Max(c => c.StatusTime).AddMinutes(-config.TotalMinutesToCleanOldData));
                     continue;
                 }
                 else
@@ -130,17 +130,17 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                 // A fresh template is loaded per controller so values written for one controller
                 // never leak into the next document.
                 var xmlDocumentToPush = xmlRepository.Load(XmlModel.DynamicInterstage);
-                if (lastCyle.GetXmlDocumentToPush(item.Key, xmlDocumentToPush, controllerData))
+                if (lastCycle.GetXmlDocumentToPush(item.Key, xmlDocumentToPush, controllerData))
                 {
                     if (config.WriteXMLPushFiles)
                         xmlRepository.Save(item.Key, xmlDocumentToPush);
 
-                    var pushenResult = ptvClient.PushInterstageData(xmlDocumentToPush.OuterXml);
-                    Logger.Info($"Controller {item.Key}. Pushing interstage data to PTV: {(pushenResult ? "Push performed" : "No push performed")}");
+                    var pushPerformed = ptvClient.PushInterstageData(xmlDocumentToPush.OuterXml);
+                    Logger.Info($"Controller {item.Key}. Pushing interstage data to PTV: {(pushPerformed ? "Push performed" : "No push performed")}");
 
                     // Everything older than the pushed cycle is dropped, but the cycle itself
                     // stays so the next cycle can be detected from its boundary.
-                    var minStatusTime = lastCyle.Select(d => d.StatusTime).Min();
+                    var minStatusTime = lastCycle.Select(d => d.StatusTime).Min();
                     var removedCount = item.Value.RemoveAll(d => d.StatusTime < minStatusTime);
                     Logger.Debug($"Controller {item.Key}. {removedCount} stage data removed from list of controller {item} due to a cycle found");
                 }
@@ -152,7 +152,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                 // Runs whether or not the push happened, capping the list at
                 // TotalMinutesToCleanOldData before the newest status in the cycle; with 30
                 // minutes and a newest status at 10:40, statuses before 10:10 go.
-                var maxStatusTime = lastCyle.Select(d => d.StatusTime).Max();
+                var maxStatusTime = lastCycle.Select(d => d.StatusTime).Max();
                 item.Value.RemoveAll(d => d.StatusTime < maxStatusTime.AddMinutes(-config.TotalMinutesToCleanOldData));
             }
         }

@@ -18,7 +18,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
 		/// first match is the newer timestamp, so input is expected newest first. Max throws on an
 		/// empty source.
 		/// </summary>
-		public static List<ControllerCycle> GetLastCyle(this IEnumerable<ControllerCycle> source)
+		public static List<ControllerCycle> GetLastCycle(this IEnumerable<ControllerCycle> source)
 		{
 			var resultCycle = new List<ControllerCycle>();
 			var maxStage = source.Select(x => x.Phase).Max();
@@ -77,7 +77,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
 			var cycleTime = (source.First().StatusTime - source.Last().StatusTime).TotalSeconds;
 			xmlDocument.GetElementsByTagName("cycleTime")[0].InnerText = cycleTime.ToString(CultureInfo.InvariantCulture);
 
-			var epoch = source.Max(c => c.StatusTime) - new DateTime(1970, 1, 1);
+			var epoch = source.Max(c => c.StatusTime) - DateTime.UnixEpoch;
 			// Offset is seconds since the Unix epoch of the newest sample modulo the cycle length,
 			// e.g. 1000 s into a 90 s cycle gives 10.
 			var offset = epoch.TotalSeconds % cycleTime;
