@@ -106,8 +106,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
             {
                 // creationTime is required on every measuredData element; a missing attribute
                 // throws and aborts the whole tick.
-                var createTime = DateTime.Parse(traffic.Attributes!["creationTime"]!.Value);
-                var creationTime = createTime.ToUniversalTime();
+                var creationTime = DateTime.Parse(traffic.Attributes!["creationTime"]!.Value).ToUniversalTime();
 
                 // Unmapped links are collected and logged once per measuredData element rather
                 // than per node.

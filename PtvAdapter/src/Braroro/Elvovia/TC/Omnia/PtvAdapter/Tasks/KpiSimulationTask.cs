@@ -442,7 +442,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                     // prior value.
                     while (attemptsSg < maxAttemptsSg &&
                         (!config.WaitSimulationStatusCompleted ||
-                        !(simulationContext.IsSimGropSimulationCompleted = IsSimGroupSimulationCompleted(simulationContext))))
+                        !(simulationContext.IsSimGroupSimulationCompleted = IsSimGroupSimulationCompleted(simulationContext))))
                     {
                         attemptsSg++;
                         Thread.Sleep(TimeSpan.FromSeconds(15));
@@ -450,7 +450,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
 
                     // Read measurements for all simulations in simulationGroup
                     bool simulated = false;
-                    if (simulationContext.IsSimGropSimulationCompleted)
+                    if (simulationContext.IsSimGroupSimulationCompleted)
                     {
                         now = Clock.Now;
                         simulationContext.SimulationGroupReadyDate = now;
@@ -546,16 +546,16 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                                     // its step indexes. Once one step uses up the remaining
                                     // attempts, later steps get no retries.
                                     int attempts = attemptsSg;
-                                    foreach (var task in Enumerable.Range(0, config.RequestTask))
+                                    foreach (var stepIndex in Enumerable.Range(0, config.RequestTask))
                                     {
                                         // referenceTime and the query window both step forward by
-                                        // RequestPeriod per task index. The window is anchored to
+                                        // RequestPeriod per step index. The window is anchored to
                                         // the nowcast (now minus 300 s), not to now.
-                                        var referenceTime = DateTimeExtensions.RoundToPeriod(now, config.RequestPeriod).AddSeconds(config.RequestPeriod * task);
-                                        var localUtcTime = DateTimeExtensions.RoundToPeriod(now.AddSeconds(-nowcastOffsetSeconds), config.RequestPeriod).AddSeconds(config.RequestPeriod * task);
+                                        var referenceTime = DateTimeExtensions.RoundToPeriod(now, config.RequestPeriod).AddSeconds(config.RequestPeriod * stepIndex);
+                                        var localUtcTime = DateTimeExtensions.RoundToPeriod(now.AddSeconds(-nowcastOffsetSeconds), config.RequestPeriod).AddSeconds(config.RequestPeriod * stepIndex);
                                         // The window starts 60 s after the period start and ends
                                         // 120 s before the next period, i.e. 60 s before the
-                                        // period end. With RequestPeriod 300 and task 0, the
+                                        // period end. With RequestPeriod 300 and step index 0, the
                                         // window runs from L+60 to L+240, a 3-minute slice of each
                                         // period.
                                         var startPeriod = localUtcTime.AddSeconds(60);
@@ -570,13 +570,13 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                                                     ?? throw new Exception($"Cannot read scenario measurements for simulation {simId}");
                                                 samples = shortTermForecastSampleConverter.GetDataAndConvert(
                                                     xml,
-                                                    task,
+                                                    stepIndex,
                                                     referenceTime,
                                                     simId).ToList();
                                             }
                                             catch (Exception ex)
                                             {
-                                                Logger.Warn($"Failed attempt to retreive samples for scenario simulation {simId} stepIndex {task} {startPeriod.ToStringLocal()} - {endPeriod.ToStringLocal()} attempt {attempts}", ex);
+                                                Logger.Warn($"Failed attempt to retreive samples for scenario simulation {simId} stepIndex {stepIndex} {startPeriod.ToStringLocal()} - {endPeriod.ToStringLocal()} attempt {attempts}", ex);
                                             }
 
                                             attempts++;
@@ -586,7 +586,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
 
                                         if (!samples.Any())
                                         {
-                                            Logger.Error($"Cannot read samples for scenario simulation {simId} stepIndex {task} {startPeriod.ToStringLocal()} - {endPeriod.ToStringLocal()}");
+                                            Logger.Error($"Cannot read samples for scenario simulation {simId} stepIndex {stepIndex} {startPeriod.ToStringLocal()} - {endPeriod.ToStringLocal()}");
                                         }
                                         else
                                         {
@@ -684,7 +684,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
 
             var result = ptvClient.PushScenario(document)
                 ?? throw new Exception("Cannot create Scenario in Optima");
-            int scenarioId = (DeserializeOca2Model(result.OuterXml).Items
+            int scenarioId = (DeserializeOrca2Model(result.OuterXml).Items
                 .First(i => i is TelroNia.ScenarioManagement) as
                 TelroNia.ScenarioManagement).scenario[0].idno;
             Logger.Info($"Created Scenario id no {scenarioId}");
@@ -801,8 +801,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
         private TimeSpan GetTimeNextSimulation()
         {
             var doc = ptvClient.GetTrcEngineStatus();
-            var aux = doc.GetElementsByTagName("TimeToNextSim", "*")?.Item(0)?.InnerText;
-            return TimeSpan.Parse(aux);
+            return TimeSpan.Parse(doc.GetElementsByTagName("TimeToNextSim", "*")?.Item(0)?.InnerText);
         }
 
         /// <summary>
@@ -871,7 +870,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
             if (response == null)
                 return null;
 
-            return DeserializeOca2Model(response.OuterXml);
+            return DeserializeOrca2Model(response.OuterXml);
         }
 
         /// <summary>
@@ -962,19 +961,19 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
         /// The orca2 and D2LogicalModel prefixes are fixed here so that the emitted XML carries
         /// them.
         /// </summary>
-        private string SerializeOrca2Model(TelroNia.Orca2Model obj, Encoding encoding)
+        private string SerializeOrca2Model(TelroNia.Orca2Model model, Encoding encoding)
         {
             using (var stream = new MemoryStream())
             {
                 var ns = new XmlSerializerNamespaces();
                 ns.Add("orca2", "http://sistemaits.com/orca2/1");           
                 ns.Add("D2LogicalModel", "http://datex2.eu/schema/2/2_0");
-                xsOrca2Model.Serialize(stream, obj, ns);
+                xsOrca2Model.Serialize(stream, model, ns);
                 return encoding.GetString(stream.ToArray());
             }
         }
 
-        private TelroNia.Orca2Model DeserializeOca2Model(string xml)
+        private TelroNia.Orca2Model DeserializeOrca2Model(string xml)
         {
             using (var stream = new StringReader(xml))
             {

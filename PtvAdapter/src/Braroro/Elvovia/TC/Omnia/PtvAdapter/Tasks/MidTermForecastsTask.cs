@@ -100,11 +100,11 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
             // until the next day.
             DailySimulationPerformed = true;
             firstRoundedPublicationTime = null;
-            var totalAttempts = 3;
+            var totalDays = 3;
             var minutesPerRequest = config.MinutesToAskPerRequest;
             // Covers the rest of the current local day plus two further days. Example: a start
             // hour of 18 gives (24 - 18 + 48) * 60 = 3240 minutes.
-            var missingMinutes = (24 - recoveryStartTime.ToLocalTime().Hour + 24 * (totalAttempts - 1)) * 60;
+            var missingMinutes = (24 - recoveryStartTime.ToLocalTime().Hour + 24 * (totalDays - 1)) * 60;
             // Chunk boundaries are aligned to the request period.
             var currentTime = recoveryStartTime.RoundToPeriod(config.RequestPeriod);
             while (missingMinutes > 0)

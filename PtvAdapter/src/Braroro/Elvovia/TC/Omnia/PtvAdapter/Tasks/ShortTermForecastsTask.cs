@@ -172,7 +172,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
                     }
 
                     //копию мутируем, чтобы не влиять на samplesToDump.
-                    var samplesCopy = samples.Where(s => (int)s.Type != 6).Select(s => new ShortTermForecastSample
+                    var samplesCopy = samples.Where(s => s.Type != SampleType.Time).Select(s => new ShortTermForecastSample
                     {
                         StepIndex = s.StepIndex,
                         Type = s.Type,
@@ -371,17 +371,17 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
             //запрос всех KPI
             var kpiResults = ptvClient.GetKpiResults(2, true);
 
-            var r = kpiResults?.Select(x => x.SimulationId);
+            var simulationIds = kpiResults?.Select(x => x.SimulationId);
             // Results mixing several simulation ids are treated as still being produced and are
             // retried later.
-            if (r != null && r.Distinct().Count() > 1)
+            if (simulationIds != null && simulationIds.Distinct().Count() > 1)
             {
                 Logger.Error("Simulation not ready, more than one simulationId is present in the results");
 
                 return;
             }
 
-            int? lastSimulationId = r?.FirstOrDefault();
+            int? lastSimulationId = simulationIds?.FirstOrDefault();
             // All measurements take the start time of the first result as their measure time,
             // converted to UTC.
             DateTime? lastSimulationTime = kpiResults?.FirstOrDefault()?.StartTime;

@@ -25,7 +25,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Tasks
         /// <summary>
         /// Is Simulation Group Complete
         /// </summary>
-        public bool IsSimGropSimulationCompleted { get; set; }
+        public bool IsSimGroupSimulationCompleted { get; set; }
 
         /// <summary>
         /// Simulation Group Id
