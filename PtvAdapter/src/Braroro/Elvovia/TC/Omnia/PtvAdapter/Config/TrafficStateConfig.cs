@@ -23,12 +23,11 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Config
         /// </summary>
         public (DateTime start, DateTime end) ValidSampleTimes()
         {
-            // Example: now 10:10, a 60000 ms offset and a 300000 ms interval give end = 10:04 and
-            // start = 10:09.
-            var end = Clock.Now.SubtractMilliseconds(this.Timer.GetOffSet() + this.Timer.GetInterval());
-            var start = Clock.Now.SubtractMilliseconds(this.Timer.GetOffSet());
-            // The first tuple element is the variable named end, the earlier of the two times.
-            return (end, start);
+            // Example: now 10:10, a 60000 ms offset and a 300000 ms interval give start = 10:04 and
+            // end = 10:09.
+            var start = Clock.Now.SubtractMilliseconds(this.Timer.GetOffSet() + this.Timer.GetInterval());
+            var end = Clock.Now.SubtractMilliseconds(this.Timer.GetOffSet());
+            return (start, end);
         }
     }
 }

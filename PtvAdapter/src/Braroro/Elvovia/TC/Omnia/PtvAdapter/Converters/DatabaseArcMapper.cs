@@ -127,8 +127,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
                     return ptvToTomTomAssets;
                 List<TomTomArcDto> arcMatches = matchProvider.Select(config.View);
                 Logger.Info($"Load {arcMatches.Count} arc matches");
-                var dictionary = arcMatches.ToDictionary(a => (a.Street, a.FromNode), a => (a.StreetTomtom, a.FromNodeTomtom));
-                return dictionary;
+                return arcMatches.ToDictionary(a => (a.Street, a.FromNode), a => (a.StreetTomtom, a.FromNodeTomtom));
             }
         }
 

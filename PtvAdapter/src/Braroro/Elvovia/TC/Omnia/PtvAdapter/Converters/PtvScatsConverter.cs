@@ -259,10 +259,10 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
             return cache?.ToPtvInterstageData;
         }
 
-        private void PreparationForLoad(string url, IFileSystemWatcher watcher)
+        private void PreparationForLoad(string path, IFileSystemWatcher watcher)
         {
-            watcher.Filter = fileHelper.GetFileName(url);
-            watcher.Path = fileHelper.GetDirectoryName(url);
+            watcher.Filter = fileHelper.GetFileName(path);
+            watcher.Path = fileHelper.GetDirectoryName(path);
             watcher.Deleted -= OnFileDelete;
             watcher.Deleted += OnFileDelete;
         }
@@ -359,8 +359,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Converters
 
         private static void OnFileDelete(object sender, FileSystemEventArgs e)
         {
-            var fileName = e.FullPath;
-            Logger.Warn($"File deleted {fileName}");
+            Logger.Warn($"File deleted {e.FullPath}");
         }
 
         /// <summary>

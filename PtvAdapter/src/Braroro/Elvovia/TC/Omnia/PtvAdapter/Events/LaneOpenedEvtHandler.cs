@@ -75,11 +75,11 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Events
                  {
                     // Record creation time and version time both take this single reading, so they
                     // are equal on the new record.
-                    var creationTime1 = Clock.Now;
+                    var creationTime = Clock.Now;
                     // This id becomes the situation record id. It is reported as CreatedEventId
                     // only after a successful push.
                     var newEvtId = Guid.NewGuid().ToString();
-                    var newEvt = BuildNumberOfLaneReductionEvent(new[] { (creationTime1, null as DateTime?, evt.StreetReference.StreetId, evt.StreetReference.TailStreetNode, evt.NumberOfOperationalLanes, newEvtId) });
+                    var newEvt = BuildNumberOfLaneReductionEvent(new[] { (creationTime, null as DateTime?, evt.StreetReference.StreetId, evt.StreetReference.TailStreetNode, evt.NumberOfOperationalLanes, newEvtId) });
                     // publish is set so the new incident is published as soon as it is
                     // pushed.
                     var pushResult = ptvClient.PushEvents(newEvt, publish: true);

@@ -115,10 +115,10 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Events
                 }
 
                 //creating new event
-                var creationTime1 = Clock.Now;
+                var creationTime = Clock.Now;
                 // A new id is made per segment so the created record can be matched in the result.
                 var newEvtId = Guid.NewGuid().ToString();
-                var newEvt = BuildSpeedReductionEvent(new[] { (creationTime1, null as DateTime?, evt.StreetReference.StreetId, evt.StreetReference.TailStreetNode, evt.MaxSpeed, newEvtId) });
+                var newEvt = BuildSpeedReductionEvent(new[] { (creationTime, null as DateTime?, evt.StreetReference.StreetId, evt.StreetReference.TailStreetNode, evt.MaxSpeed, newEvtId) });
                 // The push runs even when some deletes failed, so a stale incident may stay next
                 // to the new one; the errors list reports it.
                 var pushResult = ptvClient.PushEvents(newEvt, publish: true);

@@ -62,7 +62,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.KpiSimulation
 
             var situationPublication = datex2Manager.ToSituationPublication(situationRecords, controllerPlans);
 
-            Orca2Model obj = new Orca2Model
+            Orca2Model orca2Model = new Orca2Model
             {
                 Items = new object[] {
                     new Exchange1() { provider= "elvovia"},
@@ -83,7 +83,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.KpiSimulation
                 }
             };
 
-            var orca2ModelXML = SerializeOrca2Model(obj, Encoding.UTF8);
+            var orca2ModelXML = SerializeOrca2Model(orca2Model, Encoding.UTF8);
             var doc = new XmlDocument();
             doc.LoadXml(orca2ModelXML);
 
@@ -176,14 +176,14 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.KpiSimulation
         /// the given encoding. XmlSerializer writes UTF-8 by default, which matches the UTF8
         /// argument passed in.
         /// </summary>
-        private string SerializeOrca2Model(Orca2Model obj, Encoding encoding)
+        private string SerializeOrca2Model(Orca2Model orca2Model, Encoding encoding)
         {
             using (var memoryStream = new MemoryStream())
             {
                 var namespaces = new XmlSerializerNamespaces();
                 namespaces.Add("orca2", "http://sistemaits.com/orca2/1");
                 namespaces.Add("D2LogicalModel", "http://datex2.eu/schema/2/2_0");
-                xsOrca2Model.Serialize(memoryStream, obj, namespaces);
+                xsOrca2Model.Serialize(memoryStream, orca2Model, namespaces);
                 return encoding.GetString(memoryStream.ToArray());
             }
         }

@@ -30,7 +30,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Rest
         /// <summary>
         /// This semaphore guards only LoginAsync, so that at most one login is in flight at a time.
         /// </summary>
-        private SemaphoreSlim lk = new SemaphoreSlim(1, 1);
+        private SemaphoreSlim loginLock = new SemaphoreSlim(1, 1);
         private string sessionId;
 
         public PtvOptimaApiClient(IPtvOptimaRestClientConfig config, IRestClient restClient, IXmlSerializer<TelroNia.D2LogicalModel> xmlSerializerLogicalModel, ICrypter security, IJsonSerializer jsonSerializer)
@@ -143,7 +143,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Rest
 
             if (((IRestResponse)response).IsValid())
             {
-                return ((KpiResultsResponse)jsonSerializer.Deserialize<KpiResultsResponse>(((IRestResponse)response).Content?.ReadAsString()))?.KpiResults;
+                return jsonSerializer.Deserialize<KpiResultsResponse>(((IRestResponse)response).Content?.ReadAsString())?.KpiResults;
             }
             else
             {
@@ -284,14 +284,14 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Rest
         }
 
         /// <summary>
-        /// Logins are serialized through lk, so two concurrent 401 retries log in one after the
+        /// Logins are serialized through loginLock, so two concurrent 401 retries log in one after the
         /// other rather than at the same time. Makes up to MaxAttempts tries, waiting 10 s only
         /// after a non-OK status; a thrown exception retries at once. If every attempt fails, the
         /// previous sessionId is returned unchanged, which may be null.
         /// </summary>
         public async Task<string> LoginAsync()
         {
-            await lk.WaitAsync();
+            await loginLock.WaitAsync();
             try
             {
                 var attempt = 1;
@@ -338,7 +338,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Rest
             }
             finally
             {
-                lk.Release();
+                loginLock.Release();
             }
         }
 
@@ -384,7 +384,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Rest
         /// <summary>
         /// With withRefreshedSessionId set, a full login runs before the session parameter is read,
         /// so the retried request carries the new id. LoginAsync takes the semaphore; it must not
-        /// be called while lk is already held, because the semaphore is not re-entrant and the call
+        /// be called while loginLock is already held, because the semaphore is not re-entrant and the call
         /// would deadlock.
         /// </summary>
         private async Task<IRestRequest> CreateRequestAsync(string endpoint, RestMethod method, IDictionary<string, string> queryParams = null, bool withSessionId = false, bool withRefreshedSessionId = false, bool withHeaderAccept = false)

@@ -28,8 +28,8 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Rest
         public static bool IsValid(this IRestResponse response, int[] validStatusCodes = null)
         {
             // Codes in validStatusCodes are accepted on top of 200, 202 and 204, never instead of
-            // them. A null response throws on the cast here before the null-conditional below is
-            // reached.
+            // them. A null response throws on the cast here when validStatusCodes is given, before
+            // the null-conditional below is reached.
             return validStatusCodes?.Contains((int)response.StatusCode) == true
                 || response?.StatusCode switch
                 {

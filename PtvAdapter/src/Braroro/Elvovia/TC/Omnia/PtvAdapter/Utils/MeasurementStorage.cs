@@ -25,7 +25,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
 		private readonly IDatabaseConfig databaseConfig;
 		private readonly IStatusMap statusMap;
 
-		private object lk = new object();
+		private object insertLock = new object();
 		private readonly List<int> writedSimIds = new List<int>();
 
 		public MeasurementStorage(IMeasurementAgent measurementAgent, IMapperResolver mapper, ISqlServerLink dbLink, IDatabaseConfig databaseConfig, IStatusMap statusMap)
@@ -43,7 +43,7 @@ namespace Braroro.Elvovia.TC.Omnia.PtvAdapter.Utils
 		{
 			// The lock serialises whole inserts so the check and the record of written simulation
 			// ids cannot interleave.
-			lock (lk)
+			lock (insertLock)
 			{
 				// The simulation id is read from the first measurement only and applies to the
 				// whole collection; an empty collection throws here.
